@@ -1,0 +1,14 @@
+using BCAD = Bricscad;
+using BCADDB = Teigha;
+
+using AcadLib;
+
+namespace AcadCli
+{
+	/// <summary>
+	/// Shared base for the creation commands; adds nothing to the common command base.
+	/// </summary>
+	public class AcadCliCommandCreateA : AcadCliCommandA
+	{
+	}
+}

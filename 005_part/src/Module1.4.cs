@@ -1,0 +1,1633 @@
+internal partial class Module1
+{
+	internal unsafe static void ReleaseFindByProperty(ACAD_DLG.DlgFindByProperty* b)
+	{
+		Module1.naz(b);
+	}
+
+	internal unsafe static void ResetFindByProperty2(ACAD_DLG.DlgFindByProperty* b)
+	{
+	}
+
+	internal unsafe static void InitFindByProperty(ACAD_DLG.DlgFindByProperty* b)
+	{
+	}
+
+	internal unsafe static void DisposeFindByProperty(ACAD_DLG.DlgFindByProperty* b)
+	{
+	}
+
+	internal unsafe static CRuntimeClass* GetFindByPropertyRuntimeClass2()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetFindGroupMessageMap(ACAD_DLG.DlgFindGroup* b)
+	{
+		return Module1.nbu();
+	}
+
+	internal unsafe static void DestroyFindGroupList(NativeLayouts.NativeBlock24_105* b)
+	{
+		Module1.ncf(b);
+	}
+
+	internal unsafe static void DestroyFindBaseRange(ACAD_DLG.DlgAcadFindBase** _First, ACAD_DLG.DlgAcadFindBase** _Last, NativeLayouts.aik* _Al)
+	{
+	}
+
+	/// <summary>
+	/// The maximum equals the largest count of 8-byte elements whose byte size fits in 64 bits. It
+	/// must stay in step with the check in the matching allocator.
+	/// </summary>
+	internal unsafe static ulong GetFindGroupMaxSize(NativeLayouts.NativeBlock24_105* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	/// <summary>
+	/// Element size is 8 bytes. The bound 2305843009213693951 is 2^61 - 1 = UInt64.MaxValue / 8, so
+	/// _Count * 8 cannot overflow once the check passes. A count of 0 gives null rather than a
+	/// zero-byte block. Blocks of 4096 bytes or more take the large-block path; smaller ones use
+	/// the plain new path.
+	/// </summary>
+	internal unsafe static ACAD_DLG.DlgAcadFindBase** AllocateFindBaseArray(NativeLayouts.aik* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_DLG.DlgAcadFindBase**)result;
+	}
+
+	internal unsafe static CRuntimeClass* GetFindGroupRuntimeClass()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetHeadersMessageMap(ACAD_DLG.DlgAcadHeaders* b)
+	{
+		return Module1.ncw();
+	}
+
+	internal unsafe static void CloseHeadersDialog(ACAD_DLG.DlgAcadHeaders* b)
+	{
+		Module1.qte((CDialog*)b);
+	}
+
+	internal unsafe static void ReleaseHeadersList(NativeLayouts.FixedBlock20* b)
+	{
+		Module1.ndg(b);
+	}
+
+	internal unsafe static CRuntimeClass* GetHeadersRuntimeClass()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetHyperLinkMessageMap(ACAD_DLG.DlgAcadHyperLink* b)
+	{
+		return Module1.ndk();
+	}
+
+	internal unsafe static void ClearHyperLinkEntries(ACAD_DLG.DlgAcadHyperLink* b)
+	{
+		Module1.nef(b);
+	}
+
+	internal unsafe static void ReleaseHyperLinkList(NativeLayouts.Record16Part12* b)
+	{
+		Module1.ReleaseHyperLinkVector((NativeLayouts.Native16Record029*)b);
+	}
+
+	internal unsafe static void UpdateHyperLinkCommon(ACAD_DLG.DlgAcadHyperLink* b)
+	{
+		Module1.quv((DLG.DlgCommon*)b);
+	}
+
+	internal unsafe static void OnHyperLinkInit(ACAD_DLG.DlgAcadHyperLink* b)
+	{
+	}
+
+	internal unsafe static void ReleaseHyperLinkVector(NativeLayouts.Native16Record029* b)
+	{
+		Module1.neu((NativeLayouts.NativeBlock76*)b, (NativeLayouts.ajf*)b);
+	}
+
+	internal unsafe static void DestroyHyperLinkNodes(NativeLayouts.NativeBlock24_106* b)
+	{
+		Module1.nep(b);
+	}
+
+	internal unsafe static void ResetHyperLinkVector(NativeLayouts.Native16Record029* b)
+	{
+		*(long*)b = Module1.nez((NativeLayouts.ajf*)b);
+	}
+
+	/// <summary>
+	/// Same scheme as AllocateFindBaseArray with 64-byte elements. 288230376151711743 = 2^58 - 1 is
+	/// UInt64.MaxValue / 64.
+	/// </summary>
+	internal unsafe static NativeLayouts.Native64Record127* AllocateHyperLinkNodes(NativeLayouts.ajf* b, ulong _Count)
+	{
+		if (_Count > 288230376151711743UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 64UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.Native64Record127*)result;
+	}
+
+	/// <summary>
+	/// Equals the 24-byte element bound used by AllocateHyperLinkEntries.
+	/// </summary>
+	internal unsafe static ulong GetHyperLinkNodeMaxSize(NativeLayouts.NativeBlock24_106* b)
+	{
+		return (ulong)768614336404564650UL;
+	}
+
+	/// <summary>
+	/// 24-byte elements. 768614336404564650 = UInt64.MaxValue / 24 (rounded down), so 24 * _Count
+	/// still fits.
+	/// </summary>
+	internal unsafe static ACAD_DLG.DlgAcadHyperLink.HyperLink* AllocateHyperLinkEntries(NativeLayouts.ajg* b, ulong _Count)
+	{
+		if (_Count > 768614336404564650UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 24UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_DLG.DlgAcadHyperLink.HyperLink*)result;
+	}
+
+	internal unsafe static void ReleaseHyperLinkEntryList(NativeLayouts.NativeBlock34* b)
+	{
+		Module1.nfx((NativeLayouts.ajo*)b);
+	}
+
+	internal unsafe static ulong GetHyperLinkVectorMaxSize(NativeLayouts.Native16Record029* b)
+	{
+		return (ulong)(288230376151711743UL);
+	}
+
+	internal unsafe static CRuntimeClass* GetHyperLinkAddRuntimeClass()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetHyperLinkAddMessageMap(ACAD_DLG.DlgAcadHyperLinkAdd* b)
+	{
+		return Module1.ngk();
+	}
+
+	internal unsafe static CRuntimeClass* GetIfcExploreRuntimeClass()
+	{
+		return Module1.qwv();
+	}
+
+	internal unsafe static CRuntimeClass* GetIfcExploreSelectRuntimeClass()
+	{
+		return Module1.nmp();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetIfcExploreMessageMap(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		return Module1.ngz();
+	}
+
+	internal unsafe static void ReleaseIfcNodeList(NativeLayouts.Record16Part23* b)
+	{
+		Module1.ReleaseIfcNodeVector((NativeLayouts.Native16Record045*)b);
+	}
+
+	internal unsafe static void SetIfcExploreText(ACAD_DLG.DlgAcadIFCExplore* b, char* text)
+	{
+	}
+
+	/// <summary>
+	/// Marshalled as a one-byte bool. It currently always reports false.
+	/// </summary>
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+	internal unsafe static bool IsIfcExploreEnabled(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		return false;
+	}
+
+	internal unsafe static void OnIfcExploreInit(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+	}
+
+	internal unsafe static void DisableIfcExplore(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		Module1.nhy(b, false);
+	}
+
+	internal unsafe static void EnableIfcExplore(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		Module1.nhy(b, true);
+	}
+
+	internal unsafe static void RefreshIfcExploreTree(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		Module1.nrg();
+	}
+
+	internal unsafe static void RefreshIfcExploreView(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		Module1.nrf();
+	}
+
+	internal unsafe static void ReleaseIfcExploreItems(ACAD_DLG.DlgAcadIFCExplore* b)
+	{
+		Module1.nij(b);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetIfcExploreSelectMessageMap(ACAD_DLG.DlgAcadIFCExploreSelect* b)
+	{
+		return Module1.nio();
+	}
+
+	internal unsafe static void CloseIfcExploreSelect(ACAD_DLG.DlgAcadIFCExploreSelect* b)
+	{
+		Module1.quq((CDialog*)b, 1);
+	}
+
+	internal unsafe static void OnIfcExploreSelectContext(ACAD_DLG.DlgAcadIFCExploreSelect* b, CWnd* pWnd, CPoint ptMousePos)
+	{
+		Module1.qua((CWnd*)b);
+	}
+
+	internal unsafe static void ReleaseIfcSelectList(NativeLayouts.ajy* b)
+	{
+		Module1.njc(b);
+	}
+
+	internal unsafe static void ReleaseIfcNodeVector(NativeLayouts.Native16Record045* b)
+	{
+		Module1.njp((NativeLayouts.NativeBlock92*)b, (NativeLayouts.akg*)b);
+	}
+
+	internal unsafe static void ReleaseIfcItemList(NativeLayouts.akb* b)
+	{
+		Module1.njf(b);
+	}
+
+	internal unsafe static void ReleaseIfcItemVector(NativeLayouts.ajw* b)
+	{
+		Module1.njg(b);
+	}
+
+	/// <summary>
+	/// Only the node pointer is stored. _Plist is accepted but not recorded.
+	/// </summary>
+	internal unsafe static NativeLayouts.NativeBlock66* InitIfcListIterator(NativeLayouts.NativeBlock66* b, NativeLayouts.NativeBlock9* _Pnode, NativeLayouts.NativeBlock92* _Plist)
+	{
+		*(long*)b = (long)_Pnode;
+		return b;
+	}
+
+	internal unsafe static NativeLayouts.akg* GetIfcNodeBase(NativeLayouts.Native16Record045* b)
+	{
+		return (NativeLayouts.akg*)b;
+	}
+
+	internal unsafe static void DestroyPropertyGridRange(CMFCPropertyGridProperty** _First, CMFCPropertyGridProperty** _Last, NativeLayouts.aki* _Al)
+	{
+	}
+
+	internal unsafe static void DestroyPropertySetRange(PSET.PropertySet** _First, PSET.PropertySet** _Last, NativeLayouts.akj* _Al)
+	{
+	}
+
+	internal unsafe static void DestroyNodeRange(NativeLayouts.NativeBlock8_081* _First, NativeLayouts.NativeBlock8_081* _Last, NativeLayouts.akh* _Al)
+	{
+	}
+
+	internal unsafe static void ReleaseNodeMapList(NativeLayouts.NativeBlock28* b)
+	{
+		Module1.nka((NativeLayouts.akn*)b);
+	}
+
+	internal unsafe static void ReleaseNodeMapTree(NativeLayouts.NativeBlock47* b)
+	{
+		Module1.nka((NativeLayouts.akn*)b);
+	}
+
+	internal unsafe static ulong GetIfcNodeMaxSize(NativeLayouts.Native16Record045* b)
+	{
+		return (ulong)384307168202282325UL;
+	}
+
+	internal unsafe static ulong GetIfcSelectMaxSize(NativeLayouts.ajy* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	/// <summary>
+	/// 48-byte elements. 384307168202282325 = UInt64.MaxValue / 48, which is also the
+	/// GetIfcNodeMaxSize value.
+	/// </summary>
+	internal unsafe static NativeLayouts.NativeBlock9* AllocateIfcListNodes(NativeLayouts.akg* b, ulong _Count)
+	{
+		if (_Count > 384307168202282325UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 48UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.NativeBlock9*)result;
+	}
+
+	internal unsafe static ulong GetIfcItemListMaxSize(NativeLayouts.akb* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ulong GetIfcItemVectorMaxSize(NativeLayouts.ajw* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static CMFCPropertyGridProperty** AllocatePropertyGridArray(NativeLayouts.aki* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (CMFCPropertyGridProperty**)result;
+	}
+
+	internal unsafe static PSET.PropertySet** AllocatePropertySetArray(NativeLayouts.akj* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (PSET.PropertySet**)result;
+	}
+
+	internal unsafe static NativeLayouts.NativeBlock8_081* AllocateNodeArray(NativeLayouts.akh* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.NativeBlock8_081*)result;
+	}
+
+	internal unsafe static NativeLayouts.NativeBlock9* InsertIfcNode(NativeLayouts.Native16Record045* b, NativeLayouts.NativeBlock16_080* e)
+	{
+		// The first 8 bytes of b are passed as the position argument, so b must be laid out with
+		// that value at offset 0.
+		long h = *(long*)b;
+		return Module1.nlq((NativeLayouts.akg*)b, h, e);
+	}
+
+	internal unsafe static CRuntimeClass* GetQuantityRuntimeClass()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetQuantityMessageMap(ACAD_DLG.DlgAcadQuantity* b)
+	{
+		return Module1.nmd();
+	}
+
+	internal unsafe static int GetQuantityWindowId(ACAD_DLG.DlgAcadQuantity* b)
+	{
+		return Module1.qtx((CWnd*)b);
+	}
+
+	internal unsafe static void OnQuantityInit(ACAD_DLG.DlgAcadQuantity* b)
+	{
+	}
+
+	internal unsafe static void RefreshQuantity(ACAD_DLG.DlgAcadQuantity* b)
+	{
+		Module1.nmi(b);
+	}
+
+	internal unsafe static CRuntimeClass* GetQuantityDocRuntimeClass()
+	{
+		return Module1.qwy();
+	}
+
+	internal unsafe static void ExchangeResizeableData(ACAD_DLG.DlgAcadResizeableA* b, CDataExchange* pDX)
+	{
+	}
+
+	/// <summary>
+	/// Returning 1 means the dialog takes the default focus handling.
+	/// </summary>
+	internal unsafe static int OnResizeableInitDialog(ACAD_DLG.DlgAcadResizeableA* b)
+	{
+		Module1.qwo((DLG.ResizeDialog*)b);
+		return 1;
+	}
+
+	internal unsafe static int PreTranslateResizeable(ACAD_DLG.DlgAcadResizeableA* b, tagMSG* pMsg)
+	{
+		return Module1.qsw((DLG.DlgCommon*)b, pMsg);
+	}
+
+	internal unsafe static void ReleaseResizeableList(NativeLayouts.Native8Record023* b)
+	{
+		// The stored value is checked first so that an empty (zero) list skips the release call.
+		ulong pointer = (ulong)(*(long*)b);
+		if (pointer != 0UL)
+		{
+			Module1.njg(pointer);
+		}
+	}
+
+	internal unsafe static CRuntimeClass* GetSelectTypeRuntimeClass()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSelectTypeMessageMap(ACAD_DLG.DlgAcadSelectType* b)
+	{
+		return Module1.nng();
+	}
+
+	internal unsafe static CRuntimeClass* GetSimpleListRuntimeClass()
+	{
+		return Module1.mrl();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSimpleListMessageMap(ACAD_DLG.DlgAcadSimpleListImp* b)
+	{
+		return Module1.nnv();
+	}
+
+	/// <summary>
+	/// Orders the three elements so that First &lt;= Mid &lt;= Last under the comparison. At most
+	/// three swaps are done. The second branch re-checks First against Mid because the Last/Mid
+	/// swap can move a smaller value into Mid.
+	/// </summary>
+	internal unsafe static void SortThreeElements(ATL.ay* _First, ATL.ay* _Mid, ATL.ay* _Last, NativeLayouts.wk _Pred)
+	{
+		if (Module1.qfk(_Mid, Module1.qex((ATL.dt*)_First)) < 0)
+		{
+			Module1.khq(_Mid, _First);
+		}
+		if (Module1.qfk(_Last, Module1.qex((ATL.dt*)_Mid)) < 0)
+		{
+			Module1.khq(_Last, _Mid);
+			if (Module1.qfk(_Mid, Module1.qex((ATL.dt*)_First)) < 0)
+			{
+				Module1.khq(_Mid, _First);
+			}
+		}
+	}
+
+	internal unsafe static CRuntimeClass* GetFindImpRuntimeClass()
+	{
+		return Module1.qxp();
+	}
+
+	internal unsafe static AFX_MSGMAP* GetFindImpMessageMap(ACAD_DLG.DlgFindImp* b)
+	{
+		return Module1.npd();
+	}
+
+	internal unsafe static UTIL.TreeNode* GetActiveDocPaneTree()
+	{
+		// The frame, its document pane tree and the active document are each looked up again on
+		// every call, so the result follows whichever document is active at that moment.
+		MFC.DocPaneTree* tree = Module1.qjp((MFC.MFCMainFrameMDI*)Module1.ozp());
+		ACAD_MV.AcadMVDoc* doc = Module1.onn();
+		return Module1.qxr(tree, (void*)doc);
+	}
+
+	internal unsafe static ACAD_MV.AcadMVMainFrm* GetMainFrame()
+	{
+		return Module1.ozp();
+	}
+
+	internal unsafe static ACAD_MV.AcadMVDoc* GetActiveMVDoc()
+	{
+		return Module1.onn();
+	}
+
+	/// <summary>
+	/// Returns null when there is no active core document, instead of dereferencing it.
+	/// </summary>
+	internal unsafe static ACAD_CORE.AcadCoreDbA* GetActiveCoreDatabase()
+	{
+		ACAD_CORE.AcadCoreDoc* pointer = Module1.nqt();
+		if (pointer != null)
+		{
+			return Module1.max(pointer);
+		}
+		return null;
+	}
+
+	internal unsafe static void ReleaseCoreHandleList(NativeLayouts.ale* b)
+	{
+		ulong pointer = (ulong)(*(long*)b);
+		if (pointer != 0UL)
+		{
+			Module1.llg(pointer);
+		}
+	}
+
+	internal unsafe static ulong GetXmlNodeMaxSize(NativeLayouts.NativeBlock24_130* b)
+	{
+		return (ulong)329406144173384850UL;
+	}
+
+	internal unsafe static ulong GetNodeListMaxSize(NativeLayouts.NativeBlock24_108* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	/// <summary>
+	/// 56-byte elements. 329406144173384850 = UInt64.MaxValue / 56, matching GetXmlNodeMaxSize.
+	/// </summary>
+	internal unsafe static ACAD_XML.XmlTreeNode* AllocateXmlTreeNodes(NativeLayouts.yi* b, ulong _Count)
+	{
+		if (_Count > 329406144173384850UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 56UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_XML.XmlTreeNode*)result;
+	}
+
+	internal unsafe static ACAD_MV.AcadMVDoc** AllocateMVDocArray(NativeLayouts.jc* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_MV.AcadMVDoc**)result;
+	}
+
+	internal unsafe static void ReleaseTreeNodeList(NativeLayouts.Record16Part24* b)
+	{
+		Module1.ReleaseTreeNodeVector((NativeLayouts.Native16Record030*)b);
+	}
+
+	internal unsafe static void ReleaseTreeNodeBuffer(NativeLayouts.Record16Part34* b)
+	{
+		Module1.qey((ATL.ay*)b);
+	}
+
+	internal unsafe static void ReleaseTreeNodeBlock(NativeLayouts.Record16Part36* b)
+	{
+		Module1.qey((ATL.ay*)b);
+	}
+
+	internal static void InitTreeNodeModule()
+	{
+		Module1.nth();
+	}
+
+	internal unsafe static void ReleaseTreeViewList(NativeLayouts.NativeBlock24_117* b)
+	{
+		Module1.ntq(b);
+	}
+
+	internal unsafe static void ReleaseTreeViewBuffer(NativeLayouts.NativeBlock24_126* b)
+	{
+		Module1.ntr(b);
+	}
+
+	internal unsafe static void ReleaseTreeViewBlock(NativeLayouts.NativeBlock24_127* b)
+	{
+		Module1.nts(b);
+	}
+
+	internal unsafe static void ReleaseTreeNodeVector(NativeLayouts.Native16Record030* b)
+	{
+		Module1.nug((NativeLayouts.NativeBlock77*)b, (NativeLayouts.alx*)b);
+	}
+
+	internal unsafe static void ResetTreeNodeVector(NativeLayouts.Native16Record030* b)
+	{
+		*(long*)b = Module1.num((NativeLayouts.alx*)b);
+	}
+
+	internal unsafe static void DestroyMiscGroupRange(ACAD_TREE.TreeNodeViewGroupMisc** _First, ACAD_TREE.TreeNodeViewGroupMisc** _Last, NativeLayouts.aly* _Al)
+	{
+	}
+
+	internal unsafe static void DestroyQuantityGroupRange(ACAD_TREE.TreeNodeViewGroupQuantity** _First, ACAD_TREE.TreeNodeViewGroupQuantity** _Last, NativeLayouts.alz* _Al)
+	{
+	}
+
+	internal unsafe static void DestroySearchGroupRange(ACAD_TREE.TreeNodeViewGroupSearch** _First, ACAD_TREE.TreeNodeViewGroupSearch** _Last, NativeLayouts.ama* _Al)
+	{
+	}
+
+	internal unsafe static void ReleaseTreeGroupBuffer(NativeLayouts.Native8Record026* b)
+	{
+		ulong pointer = (ulong)(*(long*)b);
+		if (pointer != 0UL)
+		{
+			Module1.jtk(pointer);
+		}
+	}
+
+	internal unsafe static NativeLayouts.Native48Record128* AllocateTreeNodeList(NativeLayouts.alx* b, ulong _Count)
+	{
+		if (_Count > 384307168202282325UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 48UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.Native48Record128*)result;
+	}
+
+	internal unsafe static ulong GetTreeViewListMaxSize(NativeLayouts.NativeBlock24_117* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ulong GetTreeViewBufferMaxSize(NativeLayouts.NativeBlock24_126* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ulong GetTreeViewBlockMaxSize(NativeLayouts.NativeBlock24_127* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ACAD_TREE.TreeNodeViewGroupMisc** AllocateMiscGroupArray(NativeLayouts.aly* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_TREE.TreeNodeViewGroupMisc**)result;
+	}
+
+	internal unsafe static ACAD_TREE.TreeNodeViewGroupQuantity** AllocateQuantityGroupArray(NativeLayouts.alz* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_TREE.TreeNodeViewGroupQuantity**)result;
+	}
+
+	internal unsafe static ACAD_TREE.TreeNodeViewGroupSearch** AllocateSearchGroupArray(NativeLayouts.ama* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_TREE.TreeNodeViewGroupSearch**)result;
+	}
+
+	internal unsafe static void ResetTreeGroupList(NativeLayouts.NativeBlock35* b)
+	{
+		Module1.nwt((NativeLayouts.amh*)b);
+	}
+
+	internal unsafe static ulong GetTreeNodeVectorMaxSize(NativeLayouts.Native16Record030* b)
+	{
+		return (ulong)384307168202282325UL;
+	}
+
+	internal unsafe static void ResetTreeNodeMap(NativeLayouts.Record16Part26* b)
+	{
+		Module1.ReleaseStringTable((NativeLayouts.Native16Record048*)b);
+	}
+
+	internal static void InitStringTable()
+	{
+		Module1.nxz();
+	}
+
+	internal unsafe static void ReleaseStringTable(NativeLayouts.Native16Record048* b)
+	{
+		Module1.knm((NativeLayouts.NativeBlock72*)b, (NativeLayouts.ra*)b);
+	}
+
+	internal unsafe static void ResetStringTable(NativeLayouts.Native16Record048* b)
+	{
+		*(long*)b = Module1.knx((NativeLayouts.ra*)b);
+	}
+
+	/// <summary>
+	/// The hash is computed once from _Keyval and passed to the lookup together with the key. The
+	/// result is written into e's first 8 bytes and e itself is returned.
+	/// </summary>
+	internal unsafe static NativeLayouts.yk* FindStringTableEntry(NativeLayouts.ya* b, NativeLayouts.yk* e, STPIF.Instance** _Keyval)
+	{
+		ulong hash = Module1.mam(_Keyval);
+		*(long*)e = Module1.nyw(b, _Keyval, hash);
+		return e;
+	}
+
+	internal unsafe static ulong GetFileListMaxSize(NativeLayouts.FixedBlock07* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ulong GetStringTableMaxSize(NativeLayouts.Native16Record048* b)
+	{
+		return (ulong)461168601842738790UL;
+	}
+
+	internal unsafe static GL3D.MeshA** AllocateMeshArray(NativeLayouts.gf* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (GL3D.MeshA**)result;
+	}
+
+	internal unsafe static void ReleaseInstanceList(NativeLayouts.ams* b)
+	{
+		ulong pointer = (ulong)(*(long*)b);
+		if (pointer != 0UL)
+		{
+			Module1.njc(pointer);
+		}
+	}
+
+	/// <summary>
+	/// 32-byte elements. 576460752303423487 = 2^59 - 1 = UInt64.MaxValue / 32, matching
+	/// GetVector3dBufferMaxSize.
+	/// </summary>
+	internal unsafe static GE3D.Vector3d* AllocateVector3dArray(NativeLayouts.amt* b, ulong _Count)
+	{
+		if (_Count > 576460752303423487UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 32UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (GE3D.Vector3d*)result;
+	}
+
+	internal unsafe static ulong GetVector3dBufferMaxSize(NativeLayouts.FixedBlock06* b)
+	{
+		return (ulong)576460752303423487UL;
+	}
+
+	/// <summary>
+	/// VariantClear releases whatever the variant holds and sets its type to VT_EMPTY.
+	/// </summary>
+	internal unsafe static void ClearOleVariant(COleVariant* b)
+	{
+		VariantClear((tagVARIANT*)b);
+	}
+
+	internal unsafe static void ReleaseVector3dBuffer(NativeLayouts.FixedBlock06* b)
+	{
+		Module1.oaj(b);
+	}
+
+	/// <summary>
+	/// The main frame is fetched anew on each call, so the node goes into the pane tree of the
+	/// current frame.
+	/// </summary>
+	internal unsafe static void InsertDocPaneNode(UTIL.TreeNode* node)
+	{
+		Module1.qyq(Module1.qjp((MFC.MFCMainFrameMDI*)Module1.ozp()), node);
+	}
+
+	internal unsafe static void RemoveDocPaneNode(UTIL.TreeNode* node)
+	{
+		Module1.qyp(Module1.qjp((MFC.MFCMainFrameMDI*)Module1.ozp()), node);
+	}
+
+	internal unsafe static void ReleaseTreeEntityList(NativeLayouts.NativeBlock24_112* b)
+	{
+		Module1.oav(b);
+	}
+
+	internal unsafe static void DestroyEntityGroupRange(ACAD_TREE.TreeNodeEntityGroup** _First, ACAD_TREE.TreeNodeEntityGroup** _Last, NativeLayouts.amx* _Al)
+	{
+	}
+
+	internal unsafe static ulong GetTreeEntityListMaxSize(NativeLayouts.NativeBlock24_112* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ACAD_TREE.TreeNodeEntityGroup** AllocateEntityGroupArray(NativeLayouts.amx* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_TREE.TreeNodeEntityGroup**)result;
+	}
+
+	internal unsafe static CView* GetActiveView()
+	{
+		return Module1.qyw((MFC.MFCMainFrameMDI*)Module1.ozp());
+	}
+
+	/// <summary>
+	/// Does nothing when no document is active. Otherwise it passes null for all three remaining
+	/// arguments.
+	/// </summary>
+	internal unsafe static void CloseActiveDocument()
+	{
+		ACAD_MV.AcadMVDoc* doc = Module1.GetActiveMVDoc();
+		if (doc != null)
+		{
+			Module1.qmz((CDocument*)doc, null, null, null);
+		}
+	}
+
+	internal unsafe static void ReleaseViewList(NativeLayouts.FixedBlock16* b)
+	{
+		Module1.oco(b);
+	}
+
+	internal unsafe static void ReleaseViewIfList(NativeLayouts.NativeBlock24_111* b)
+	{
+		Module1.ocp(b);
+	}
+
+	internal unsafe static void ReleaseViewGridList(NativeLayouts.NativeBlock24_110* b)
+	{
+		Module1.ocq(b);
+	}
+
+	internal unsafe static void DestroyViewIFRange(ACAD_MV.AcadMVViewIF** _First, ACAD_MV.AcadMVViewIF** _Last, NativeLayouts.ank* _Al)
+	{
+	}
+
+	internal unsafe static void DestroyViewGridRange(ACAD_MV.AcadMVViewGrid2** _First, ACAD_MV.AcadMVViewGrid2** _Last, NativeLayouts.anl* _Al)
+	{
+	}
+
+	internal unsafe static ulong GetViewIfMaxSize(NativeLayouts.NativeBlock24_111* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ACAD_MV.AcadMVViewIF** AllocateViewIFArray(NativeLayouts.ank* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_MV.AcadMVViewIF**)result;
+	}
+
+	internal unsafe static ulong GetViewGridMaxSize(NativeLayouts.NativeBlock24_110* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ulong GetViewListMaxSize(NativeLayouts.NativeBlock24_109* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static ACAD_MV.AcadMVViewGrid2** AllocateViewGridArray(NativeLayouts.anl* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_MV.AcadMVViewGrid2**)result;
+	}
+
+	internal unsafe static ACAD_MV.AcadMVView3D** AllocateView3DArray(NativeLayouts.yg* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (ACAD_MV.AcadMVView3D**)result;
+	}
+
+	internal unsafe static void ReleaseMainViewList(NativeLayouts.Record16Part20* b)
+	{
+		Module1.ReleaseDocPairList((NativeLayouts.Native16Record040*)b);
+	}
+
+	internal unsafe static void QuitApplication(ACAD_MV.AcadMVApp* b)
+	{
+		// Exit code 0. This only posts WM_QUIT to the calling thread's queue, so the application
+		// ends after the current message is handled, not inside this call.
+		PostQuitMessage(0);
+	}
+
+	internal unsafe static void AddDocManagerTemplate(ACAD_MV.AcadMVDocManager* b)
+	{
+		Module1.rai((CDocManager*)b);
+	}
+
+	internal unsafe static void ReleaseDocTemplateList(NativeLayouts.anq* b)
+	{
+		Module1.ReleaseDocTemplateVector((NativeLayouts.Native16Record035*)b);
+	}
+
+	internal unsafe static void ReleaseDocTemplateMap(NativeLayouts.anr* b)
+	{
+		Module1.ReleaseDocMapEntries((NativeLayouts.Native16Record043*)b);
+	}
+
+	internal unsafe static void OnAppInit(ACAD_MV.AcadMVApp* b)
+	{
+	}
+
+	internal unsafe static void OnAppShutdown(ACAD_MV.AcadMVApp* b)
+	{
+	}
+
+	internal unsafe static void ReleaseDocTemplateVector(NativeLayouts.Native16Record035* b)
+	{
+		Module1.ogq((NativeLayouts.NativeBlock82*)b, (NativeLayouts.anz*)b);
+	}
+
+	internal unsafe static void ReleaseDocTemplateNodes(NativeLayouts.FixedBlock14* b)
+	{
+		Module1.oge(b);
+	}
+
+	internal unsafe static void ReleaseDocPairList(NativeLayouts.Native16Record040* b)
+	{
+		Module1.ogt((NativeLayouts.NativeBlock87*)b, (NativeLayouts.aob*)b);
+	}
+
+	internal unsafe static void ReleaseDocMapEntries(NativeLayouts.Native16Record043* b)
+	{
+		Module1.ogv((NativeLayouts.NativeBlock90*)b, (NativeLayouts.aod*)b);
+	}
+
+	/// <summary>
+	/// The end marker is the object's own address, so b must stay at a fixed location while
+	/// iterators refer to it.
+	/// </summary>
+	internal unsafe static NativeLayouts.anz* GetDocTemplateEnd(NativeLayouts.Native16Record035* b)
+	{
+		return (NativeLayouts.anz*)b;
+	}
+
+	internal unsafe static NativeLayouts.aod* GetDocMapEnd(NativeLayouts.Native16Record043* b)
+	{
+		return (NativeLayouts.aod*)b;
+	}
+
+	internal unsafe static void ResetDocTemplateVector(NativeLayouts.Native16Record035* b)
+	{
+		*(long*)b = Module1.ogx((NativeLayouts.anz*)b);
+	}
+
+	internal unsafe static void ResetDocPairList(NativeLayouts.Native16Record040* b)
+	{
+		*(long*)b = Module1.ogy((NativeLayouts.aob*)b);
+	}
+
+	internal unsafe static void ResetDocMapEntries(NativeLayouts.Native16Record043* b)
+	{
+		*(long*)b = Module1.ogz((NativeLayouts.aod*)b);
+	}
+
+	internal unsafe static void DestroyComDocumentRange(LibComServer.ComBcadDocument** _First, LibComServer.ComBcadDocument** _Last, NativeLayouts.aoa* _Al)
+	{
+	}
+
+	/// <summary>
+	/// 48-byte elements with the same bound as the other 48-byte allocators. A count of 0 returns
+	/// null.
+	/// </summary>
+	internal unsafe static NativeLayouts.Native48Record133* AllocateDocTemplateArray(NativeLayouts.anz* b, ulong _Count)
+	{
+		if (_Count > 384307168202282325UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 48UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.Native48Record133*)result;
+	}
+
+	internal unsafe static NativeLayouts.NativeBlock4* AllocateDocPairArray(NativeLayouts.aob* b, ulong _Count)
+	{
+		if (_Count > 384307168202282325UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 48UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.NativeBlock4*)result;
+	}
+
+	/// <summary>
+	/// 40-byte elements. 461168601842738790 = UInt64.MaxValue / 40. The same number is returned by
+	/// GetStringTableMaxSize.
+	/// </summary>
+	internal unsafe static NativeLayouts.NativeBlock7* AllocateDocMapArray(NativeLayouts.aod* b, ulong _Count)
+	{
+		if (_Count > 461168601842738790UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 40UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (NativeLayouts.NativeBlock7*)result;
+	}
+
+	internal unsafe static ulong GetDocTemplateNodesMaxSize(NativeLayouts.FixedBlock14* b)
+	{
+		return (ulong)(2305843009213693951UL);
+	}
+
+	internal unsafe static void ReleaseDocNodeBlock(NativeLayouts.NativeBlock24* b)
+	{
+		Module1.oid((NativeLayouts.aoo*)b);
+	}
+
+	internal unsafe static LibComServer.ComBcadDocument** AllocateComDocumentArray(NativeLayouts.aoa* b, ulong _Count)
+	{
+		if (_Count > 2305843009213693951UL)
+		{
+			Module1.ivo();
+		}
+		ulong nSize = _Count * 8UL;
+		void* result;
+		if (nSize == 0UL)
+		{
+			result = null;
+		}
+		else if (nSize >= 4096UL)
+		{
+			result = Module1.ivp(nSize);
+		}
+		else
+		{
+			result = Module1.@new(nSize);
+		}
+		return (LibComServer.ComBcadDocument**)result;
+	}
+
+	internal unsafe static void ReleaseDocNodeList(NativeLayouts.NativeBlock43* b)
+	{
+		Module1.oid((NativeLayouts.aoo*)b);
+	}
+
+	internal unsafe static ulong GetDocPairListMaxSize(NativeLayouts.Native16Record040* b)
+	{
+		return (ulong)384307168202282325UL;
+	}
+
+	internal unsafe static NativeLayouts.Native48Record133* InsertDocTemplate(NativeLayouts.Native16Record035* b, NativeLayouts.Record16Part33* e)
+	{
+		// Reads the value at offset 0 of b as the position for the insert, as in InsertIfcNode.
+		long h = *(long*)b;
+		return Module1.oin((NativeLayouts.anz*)b, h, e);
+	}
+
+	internal unsafe static NativeLayouts.NativeBlock7* InsertDocMapEntry(NativeLayouts.Native16Record043* b, NativeLayouts.NativeBlock8_023* e)
+	{
+		long h = *(long*)b;
+		return Module1.oio((NativeLayouts.aod*)b, h, e);
+	}
+
+	/// <summary>
+	/// Returns a pointer to the last '.' that comes after the last '\\'. If there is none, it
+	/// returns a pointer to the terminating zero, never null for non-null input. For example,
+	/// "a\\b.txt" gives ".txt"; "a.b\\c" gives "" because the backslash drops the earlier dot.
+	/// </summary>
+	internal unsafe static char* FindFileExtensionStart(char* psz)
+	{
+		if (psz == null)
+		{
+			return null;
+		}
+		uint num = (uint)(*(ushort*)psz);
+		char* ptr = null;
+		if (num != 0U)
+		{
+			do
+			{
+				uint num2 = num;
+				if (num2 != 46U)
+				{
+					// A backslash forgets any dot seen so far, so dots in directory names never
+					// count as an extension.
+					if (num2 == 92U)
+					{
+						ptr = null;
+					}
+				}
+				else
+				{
+					ptr = psz;
+				}
+				// CharNextW is used instead of ++ so the walk steps over whole characters.
+				psz = CharNextW(psz);
+				num = (uint)(*(ushort*)psz);
+			}while (num != 0U);
+			if (ptr != null)
+			{
+				return ptr;
+			}
+		}
+		return psz;
+	}
+
+	internal unsafe static void FreeBstr(ATL.CComBSTR* b)
+	{
+		// The BSTR field is freed but not cleared, so it must not be freed again or read
+		// afterwards.
+		SysFreeString(*(long*)b);
+	}
+
+	/// <summary>
+	/// Returns the number of characters before the file-name part, including the last '\\', '/' or
+	/// ':'. For example, "C:\\dir\\f.txt" gives 7 and "f.txt" gives 0. Null or empty input gives 0.
+	/// </summary>
+	internal unsafe static uint FindPathNameLength(char* lpszPathName)
+	{
+		if (lpszPathName == null)
+		{
+			return 0U;
+		}
+		char* ptr = lpszPathName;
+		char* ptr2 = lpszPathName;
+		if (*(ushort*)lpszPathName != 0)
+		{
+			char* ptr3;
+			do
+			{
+				ptr3 = CharNextW(ptr2);
+				uint num = (uint)(*(ushort*)ptr2);
+				if (num == 92U || num == 47U || num == 58U)
+				{
+					ptr = ptr3;
+				}
+				ptr2 = ptr3;
+			}while (*(ushort*)ptr3 != 0);
+		}
+		return (uint)(ptr - lpszPathName);
+	}
+
+	internal unsafe static void InitAtlModule(ATL._ATL_MODULE70* b)
+	{
+	}
+
+	/// <summary>
+	/// Always fails with E_FAIL and registers nothing. Only RegisterAtlModuleEntries forwards to a
+	/// real routine.
+	/// </summary>
+	internal unsafe static int RegisterAtlModuleById(ATL.CComModule* b, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+	{
+		return -2147467259;
+	}
+
+	internal unsafe static int RegisterAtlModuleByName(ATL.CComModule* b, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+	{
+		return -2147467259;
+	}
+
+	internal unsafe static int RegisterAtlModuleEntries(ATL.CComModule* b, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+	{
+		return Module1.ojv((ATL.CAtlModule*)b, nResID, bRegister, pMapEntries);
+	}
+
+	/// <summary>
+	/// Always returns E_NOTIMPL and leaves A_1 untouched, so callers must not read it.
+	/// </summary>
+	internal unsafe static int GetRegObjectInterface(ATL.CRegObject* b, _GUID* A_0, void** A_1)
+	{
+		return -2147467263;
+	}
+
+	internal unsafe static uint GetRegObjectFlags(ATL.CRegObject* b)
+	{
+		return 1U;
+	}
+
+	internal unsafe static uint GetRegObjectStatus(ATL.CRegObject* b)
+	{
+		return 0U;
+	}
+
+	internal unsafe static void ReleaseCriticalSectionList(ATL.apb* b)
+	{
+		Module1.okg(b);
+	}
+
+	internal unsafe static void InitCriticalSection(ATL.CComCriticalSection* b)
+	{
+	}
+
+	/// <summary>
+	/// Returns 0 on success. On failure it turns GetLastError into an HRESULT the same way
+	/// GetLastWin32ErrorHResult does, so a zero last error still yields 0.
+	/// </summary>
+	internal unsafe static int EnterCriticalSectionChecked(ATL.CComCriticalSection* b)
+	{
+		uint num2;
+		int num = 0;
+		uint num3;
+		if (Module1.qgq((_RTL_CRITICAL_SECTION*)b, 0U, 0U) == 0)
+		{
+			num3 = GetLastError();
+			if ((int)num3 <= 0)
+			{
+				num2 = num3;
+			}
+			else
+			{
+				// A positive Win32 code keeps only its low 16 bits, ORed with 0x80070000 (the
+				// HRESULT_FROM_WIN32 form). For example, 5 becomes 0x80070005. Values that are
+				// zero or negative as int are passed through unchanged.
+				num2 = (num3 & 65535U | 2147942400U);
+			}
+			num = (int)num2;
+		}
+		return num;
+	}
+
+	internal unsafe static void ReleaseAtlHandle(ATL.apd* b)
+	{
+		// The handle is zeroed after release so that a repeated call passes 0 rather than a stale
+		// handle.
+		Module1.qff(*(long*)b);
+		*(long*)b = 0L;
+	}
+
+	internal unsafe static void ResetStringPointer(void* module, char** text)
+	{
+	}
+
+	/// <summary>
+	/// Frees the pointer stored in b but does not clear it. Calling this twice on the same b frees
+	/// the same block twice unless the caller resets it.
+	/// </summary>
+	internal unsafe static void FreeAtlMemory(ATL.ape* b)
+	{
+		free(*(long*)b);
+	}
+
+	internal unsafe static void AllocateAtlMemory(ATL.ape* b, ulong nBytes)
+	{
+		char* ptr = (char*)malloc(nBytes);
+		if (ptr == null)
+		{
+			// Reports E_OUTOFMEMORY. The stored pointer is written only after a non-null result,
+			// so on failure b keeps its previous value.
+			Module1.ThrowOnFailureHResult(-2147024882);
+		}
+		*(long*)b = (long)ptr;
+	}
+
+	/// <summary>
+	/// Zero and values that are already negative HRESULTs are returned as they are. Other codes are
+	/// mapped into the 0x8007xxxx facility.
+	/// </summary>
+	internal static int GetLastWin32ErrorHResult()
+	{
+		uint num = GetLastError();
+		uint num2;
+		if ((int)num <= 0)
+		{
+			num2 = num;
+		}
+		else
+		{
+			num2 = (num & 65535U | 2147942400U);
+		}
+		return (int)num2;
+	}
+
+	/// <summary>
+	/// The product is formed in 64 bits so that nCount * nSize cannot wrap. For example, 65536 *
+	/// 65536 = 2^32 would wrap to 0 in 32 bits; here it exceeds 4294967295 and null is returned
+	/// instead of a too-small block.
+	/// </summary>
+	internal unsafe static void* AllocateTaskMemory(uint nCount, uint nSize)
+	{
+		ulong num = (ulong)nCount * (ulong)nSize;
+		uint num2;
+		if (num <= 4294967295UL)
+		{
+			num2 = (uint)num;
+		}
+		else
+		{
+			return null;
+		}
+		return CoTaskMemAlloc(num2);
+	}
+
+	/// <summary>
+	/// Uses the same overflow rule as AllocateTaskMemory. On overflow it returns null without
+	/// calling CoTaskMemRealloc, so pvMemory stays allocated and still belongs to the caller.
+	/// </summary>
+	internal unsafe static void* ReallocateTaskMemory(void* pvMemory, uint nCount, uint nSize)
+	{
+		ulong num = (ulong)nCount * (ulong)nSize;
+		uint num2;
+		if (num <= 4294967295UL)
+		{
+			num2 = (uint)num;
+		}
+		else
+		{
+			return null;
+		}
+		return CoTaskMemRealloc(pvMemory, num2);
+	}
+}

@@ -1,0 +1,34 @@
+namespace WELVINIA
+{
+    /// <summary>
+    /// Mutable 2D point with public fields; a new instance starts at (0, 0).
+    /// </summary>
+    public class WelviniaPoint2d
+    {
+        public double x;
+        public double y;
+        public WelviniaPoint2d(double x, double y) { this.x = x; this.y = y; }
+        public WelviniaPoint2d() { this.x = 0; this.y = 0; }
+        /// <summary>
+        /// Shared static instance with public fields, so writing to its x or y changes the origin
+        /// everywhere it is read.
+        /// </summary>
+        public static WelviniaPoint2d kOrigin = new WelviniaPoint2d();
+    }
+    /// <summary>
+    /// Mutable 3D point with public fields; a new instance starts at (0, 0, 0).
+    /// </summary>
+    public class WelviniaPoint3d
+    {
+        public double x;
+        public double y;
+        public double z;
+        public WelviniaPoint3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+        public WelviniaPoint3d() { this.x = 0; this.y = 0; this.z = 0; }
+        /// <summary>
+        /// Shared and writable like the 2D origin, so callers must not change its fields.
+        /// </summary>
+        public static WelviniaPoint3d kOrigin = new WelviniaPoint3d();
+    }
+
+}
