@@ -878,4 +878,14 @@ namespace AcadLibCs3d {
 		}
 	};
 
+	/// <summary>
+	/// Extension form of Common.ReverseKeyValue, for callers that hold a Dictionary.
+	/// </summary>
+	static public class CommonExtension {
+		static public Dictionary<_II, _I> ReverseKeyValue<_I, _II>(this Dictionary<_I, _II> dic)
+		{
+			return Common.ReverseKeyValue(dic);
+		}
+	}
+
 }

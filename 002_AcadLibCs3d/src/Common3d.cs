@@ -1105,9 +1105,8 @@ namespace AcadLibCs3d
         {
             vec1.normalize();
             vec2.normalize();
-            // Returns the negation of parallel, so perpendicular and other non-parallel pairs also
-            // give true, not only opposite directions.
-            return !parallel(vec1, vec2);
+            // Only opposite directions (dot = -1) give true; perpendicular pairs give false.
+            return Common3d._Equal(Vector3d.dotProduct(vec1, vec2), -1);
         }
 
         /// <summary>
@@ -1896,6 +1895,11 @@ namespace AcadLibCs3d
                             angle += System.Math.PI * 2.0;
                             break;
 
+                        case ANGLERANGE.kZeroToPi:
+                            // Unsigned 0..π: the clockwise sign is dropped again.
+                            angle *= -1;
+                            break;
+
                         default:
                             Diagnostics._ASSERT(false, MethodBase.GetCurrentMethod().Name);
                             break;
@@ -2325,10 +2329,14 @@ namespace AcadLibCs3d
                 Point3d perpPt = line.GetPerpPt(ptTaget);
                 if (line.IsOn(perpPt))
                 {
-                    // minLength is never lowered inside the loop, so every later segment that
-                    // passes IsOn replaces an earlier one.
-                    if (pts[i].distanceTo(perpPt) + MultiThreadInsntace<LibCs3dConfig>.kInstance.tol < minLength)
+                    // A later segment replaces an earlier one only when its foot is nearer to
+                    // ptTaget by more than the tolerance.
+                    double length = ptTaget.distanceTo(perpPt);
+                    if (length + MultiThreadInsntace<LibCs3dConfig>.kInstance.tol < minLength)
+                    {
                         re = i;
+                        minLength = length;
+                    }
                 }
             }
             return re;

@@ -221,8 +221,8 @@ namespace AcadLibCs3d
         /// </summary>
         static public Line3d parse(string input)
         {
-            var expSt = Common.RegPatternNamedCoodinates("start");
-            var expEnd = Common.RegPatternNamedCoodinates("end");
+            var expSt = Common.RegPatternNamedCoodinates("start", 3);
+            var expEnd = Common.RegPatternNamedCoodinates("end", 3);
             var pattern = Common.RegVariablePatternCombine(Common._TOLIST(expSt, expEnd));
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
             var mc = regex.Match(input);
@@ -308,9 +308,8 @@ namespace AcadLibCs3d
             foreach (var line in lines)
             {
                 // The key joins the coordinates as plain text, so ordering is by string, not by
-                // number; for example "10" sorts before "9". end.z is appended twice and start.z
-                // is not used.
-                string strKey = line.start.x.ToString() + line.start.y.ToString() + line.end.x.ToString() + line.end.y.ToString() + line.end.z.ToString() + line.end.z.ToString();
+                // number; for example "10" sorts before "9".
+                string strKey = line.start.x.ToString() + line.start.y.ToString() + line.start.z.ToString() + line.end.x.ToString() + line.end.y.ToString() + line.end.z.ToString();
                 // The duplicate-key comparer lets lines with the same key all stay instead of
                 // throwing.
                 sorted_lines.Add(strKey, line);

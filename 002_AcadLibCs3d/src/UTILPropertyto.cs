@@ -1,4 +1,3 @@
-using Dbg;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -658,7 +657,7 @@ namespace AcadLibCs3d
             return Common3d.toString(pt);
         }
     }
-    public enum ANGLERANGE : int { ZERO_TO_2PI = 0, MINUSPI_TO_PI };
+    public enum ANGLERANGE : int { ZERO_TO_2PI = 0, MINUSPI_TO_PI, kZeroToPi, kZeroToTwoPi = ZERO_TO_2PI };
 
     public enum BORDER_
     {
@@ -682,7 +681,6 @@ namespace AcadLibCs3d
         /// </summary>
         _M00 = 0, _M10 = 1, _M20 = 2, _M30 = 3, _M01 = 4, _M11 = 5, _M21 = 6, _M31 = 7, _M02 = 8, _M12 = 9, _M22 = 10, _M32 = 11, _M03 = 12, _M13 = 13, _M23 = 14, _M33 = 15
     }
-    public interface ITypeConverterObject { void ITypeConverterObject_SetValue(string str); string ITypeConverterObject_ToString(); }
     public interface ITypeConverterValue { void ITypeConverterValue_SetValue(string str); string ITypeConverterValue_ToString(); }
 
 }

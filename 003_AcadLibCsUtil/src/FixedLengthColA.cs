@@ -197,7 +197,7 @@ namespace AcadLibCsUtil
         /// </summary>
         public override void ReadReg(Microsoft.Win32.RegistryKey registryKey)
         {
-            value.ReadReg(registryKey, m_name);
+            m_value.ReadReg(registryKey, m_name);
         }
         public override void WriteReg(Microsoft.Win32.RegistryKey registryKey)
         {
@@ -257,7 +257,7 @@ namespace AcadLibCsUtil
         }
         public override void ReadReg(Microsoft.Win32.RegistryKey registryKey)
         {
-            value.ReadReg(registryKey, m_name);
+            m_value.ReadReg(registryKey, m_name);
         }
         public override void WriteReg(Microsoft.Win32.RegistryKey registryKey)
         {

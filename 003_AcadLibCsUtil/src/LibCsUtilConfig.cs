@@ -6,6 +6,17 @@ namespace AcadLibCsUtil
 {
     using AcadLibCs3d;
 
+    /// <summary>
+    /// How a fixed-length column treats a value wider than its column. The default (0) throws; the
+    /// two adjusting names are one mode, cutting a set value or a formatted real to the width.
+    /// </summary>
+    public enum ESetValueCostraint
+    {
+        ThrowExceptionToNoticeToUserToFixTheSetValue = 0,
+        AjustSetValueLengthBySpecifiedLength = 1,
+        AjustFormatedStringLengthBySpecifiedLength = AjustSetValueLengthBySpecifiedLength
+    }
+
     //任意から参照される設定
 
     public class LibCsUtilConfig : MultiThreadInsntace<LibCsUtilConfig>

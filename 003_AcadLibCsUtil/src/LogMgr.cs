@@ -9,6 +9,11 @@ namespace AcadLibCsUtil
     using AcadLibCsXml;
 
     /// <summary>
+    /// Kinds of log entries; each is written as the element of the same name.
+    /// </summary>
+    public enum LogItemType { Error, Warning, Info, AddUp, Elapse }
+
+    /// <summary>
     /// Base type for log entries; the date-time attribute is written only when m_dateTime has been
     /// set.
     /// </summary>

@@ -3,6 +3,16 @@ using System.Windows.Forms;
 namespace AcadLibCsUtil
 {
     /// <summary>
+    /// Implemented by the application that shows the progress; handed in through SetProgressBarIF.
+    /// </summary>
+    public interface ProgressBarIF
+    {
+        void ProgressBarIFClear();
+        void ProgressBarIFSetPos(ref int pos, int count);
+        void ProgressBarIFSetMesage(string msg);
+    }
+
+    /// <summary>
     /// Relays progress calls to an optional interface; every call does nothing while no interface
     /// is set.
     /// </summary>
