@@ -1,7 +1,5 @@
-using BCAD = Bricscad;
-using BCADDB = Teigha;
+using BCAD = WELVINIA;
 
-using AcadLib;
 
 namespace AcadCli
 {

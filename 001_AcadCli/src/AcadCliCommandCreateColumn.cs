@@ -1,9 +1,7 @@
 using System;
 using System.Text;
-using BCAD = Bricscad;
-using BCADDB = Teigha;
+using BCAD = WELVINIA;
 
-using AcadLib;
 
 namespace AcadCli
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using BCAD = Bricscad;
-using BCADDB = Teigha;
+using BCAD = WELVINIA;
 
-using AcadLib;
 using AcadLibCs3d;
 using AcadLibCsUtil;
 

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using BCAD = Bricscad;
-using BCADDB = Teigha;
+using BCAD = WELVINIA;
 
 using AcadLibCs3d;
-using AcadLib;
-using AcadLib.PointEx;
-using AcadLib.VectorEx;
 
 namespace AcadCli
 {

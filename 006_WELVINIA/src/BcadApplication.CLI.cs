@@ -11,7 +11,7 @@ namespace WELVINIA
 /// <summary>
 /// Meant to be held once in kInstance; its interface pointer is m_IF.
 /// </summary>
-unsafe public class BcadApplication
+unsafe public partial class BcadApplication
 {
     private BcadDocuments m_bcadDocuments;
     // COM IF

@@ -8,7 +8,7 @@ namespace WELVINIA
 /// Wraps a native document plus its utility and editor interfaces; equality uses only the document
 /// pointer.
 /// </summary>
-unsafe public class BcadDocument
+unsafe public partial class BcadDocument
 {
     public unsafe BcadDocumentIF* m_docIF;
     public unsafe BcadUtilityIF* m_utilityIF;

@@ -12,7 +12,7 @@ namespace WELVINIA
 /// Wraps the editor interface; Dispose releases managed state only and leaves the native pointer
 /// alone.
 /// </summary>
-public class BcadEditor : IDisposable
+public partial class BcadEditor : IDisposable
 {
     private unsafe BcadEditorIF* m_IF;
 

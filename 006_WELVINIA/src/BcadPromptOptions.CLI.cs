@@ -11,7 +11,7 @@ namespace WELVINIA
 /// <summary>
 /// Base of prompt option wrappers; identity is the PromptOptions pointer, not Message or Keywords.
 /// </summary>
-public class BcadPromptOptions: IDisposable
+public partial class BcadPromptOptions: IDisposable
 {
     #region プロパティ
     // メッセージ

@@ -9,7 +9,7 @@ namespace WELVINIA
 /// <summary>
 /// Wraps the utility interface; identity is its pointer.
 /// </summary>
-unsafe public class BcadUtility
+unsafe public partial class BcadUtility
 {
     protected unsafe BcadUtilityIF* m_IF;
 

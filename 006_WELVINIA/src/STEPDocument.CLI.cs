@@ -9,7 +9,7 @@ namespace WELVINIA
 /// <summary>
 /// Wraps a native STPHelper pointer; equality and hashing use only that pointer.
 /// </summary>
-unsafe public class STEPDocument
+unsafe public partial class STEPDocument
 {
     private STEPInstances m_insts;
     private STEPInstances m_headerInsts;

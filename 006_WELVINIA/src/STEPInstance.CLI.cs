@@ -10,7 +10,7 @@ namespace WELVINIA
 /// Wraps a native Instance pointer; identity is that pointer, so two wrappers over one Instance
 /// compare equal.
 /// </summary>
-unsafe public class STEPInstance
+unsafe public partial class STEPInstance
 {
     private STEPAttributes m_attributes;
     public unsafe Instance* m_inst;

@@ -6,46 +6,46 @@ namespace WELVINIA
     /// </summary>
     public enum ATTRTYPE
     {
-        INT,
-        ENUM,
-        REAL,
-        STR,
-        BOOL,
-        INST,
-        BINARY,
-        SELECT,
-        AGGR,
-        LOGICAL,
-        END
+        ATTRTYPE_INT,
+        ATTRTYPE_ENUM,
+        ATTRTYPE_REAL,
+        ATTRTYPE_STR,
+        ATTRTYPE_BOOLEAN,
+        ATTRTYPE_INST,
+        ATTRTYPE_BINARY,
+        ATTRTYPE_SELECT,
+        ATTRTYPE_AGGR,
+        ATTRTYPE_LOGICAL,
+        ATTRTYPE_END
     }
 
     public enum LOGICAL
     {
-        _FALSE,
-        _TRUE,
-        _UNSET,
-        _UNKNOWN
+        LOGICAL_FALSE,
+        LOGICAL_TRUE,
+        LOGICAL_NULL,
+        LOGICAL_UNKNOWN
     }
 
-    public enum PromptStatus
+    public enum BcadPromptStatus
     {
         /// <summary>
         /// Explicit values must stay fixed; reordering is harmless but renumbering changes what
         /// callers compare against.
         /// </summary>
-        Keyword = -5005,
-        Cancel = -5002,
-        Error = -5001,
-        None = 5000,
-        OK = 5100
+        PromptStatusKeyword = -5005,
+        PromptStatusCancel = -5002,
+        PromptStatusError = -5001,
+        PromptStatusNone = 5000,
+        PromptStatusOK = 5100
     }
 
     public enum SCHEMA
     {
-        HEADER,
-        IFC2X3,
-        IFC4,
-        AP214,
-        END
+        SCHEMA_HEADER,
+        SCHEMA_IFC2X3,
+        SCHEMA_IFC4,
+        SCHEMA_AP214,
+        SCHEMA_END
     }
 }

@@ -18,17 +18,21 @@ namespace WELVINIA
     /// <summary>
     /// Mutable 3D point with public fields; a new instance starts at (0, 0, 0).
     /// </summary>
-    public class WelviniaPoint3d
+    public class BcadPoint3d
     {
         public double x;
         public double y;
         public double z;
-        public WelviniaPoint3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
-        public WelviniaPoint3d() { this.x = 0; this.y = 0; this.z = 0; }
+        public BcadPoint3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+        public BcadPoint3d() { this.x = 0; this.y = 0; this.z = 0; }
+        /// <summary>
+        /// The coordinates as the geometry library writes them, e.g. 1.000000,2.000000,3.000000.
+        /// </summary>
+        public string getStr() { return new AcadLibCs3d.Point3d(x, y, z).getStr(); }
         /// <summary>
         /// Shared and writable like the 2D origin, so callers must not change its fields.
         /// </summary>
-        public static WelviniaPoint3d kOrigin = new WelviniaPoint3d();
+        public static BcadPoint3d kOrigin = new BcadPoint3d();
     }
 
 }

@@ -9,7 +9,7 @@ namespace WELVINIA
     /// Wraps a native type description pointer; identity is the pointer, so two wrappers built from
     /// the same pointer are equal.
     /// </summary>
-    public class STEPTypeDesc
+    public partial class STEPTypeDesc
     {
         private unsafe STPIF.TypeDesc* m_typeDesc;
 
@@ -155,7 +155,7 @@ namespace WELVINIA
     /// <summary>
     /// Wraps a native attribute description pointer; equality and hashing use the pointer address.
     /// </summary>
-    public class STEPAttrDesc
+    public partial class STEPAttrDesc
     {
         private unsafe STPIF.AttrDesc* m_attrDesc;
 
@@ -286,7 +286,7 @@ namespace WELVINIA
     /// Wraps a native entity pointer; wrappers created separately for one entity compare equal and
     /// hash alike.
     /// </summary>
-    public class STEPEntity
+    public partial class STEPEntity
     {
         private unsafe STPIF.Entity* m_entity;
 
@@ -409,7 +409,7 @@ namespace WELVINIA
     /// Base wrapper for a native attribute value; each subclass keeps its own typed pointer next to
     /// this one.
     /// </summary>
-    public class STEPAttribute
+    public partial class STEPAttribute
     {
         private unsafe STPIF.Attr* m_attrA;
 
@@ -469,10 +469,10 @@ namespace WELVINIA
     }
 
     /// <summary>
-    /// Boolean attribute wrapper. Its own equality uses m_attr, which no constructor here sets, so
-    /// it stays null unless set in code elsewhere.
+    /// Boolean attribute wrapper. Its own equality uses m_attr, which the constructor in the other
+    /// half of the class sets.
     /// </summary>
-    public class STEPAttributeBool : STEPAttribute
+    public partial class STEPAttributeBool : STEPAttribute
     {
         private unsafe STPIF.AttrBool* m_attr;
 
@@ -528,7 +528,7 @@ namespace WELVINIA
     /// <summary>
     /// Integer attribute wrapper; equality uses its typed pointer, not the base pointer.
     /// </summary>
-    public class STEPAttributeInt : STEPAttribute
+    public partial class STEPAttributeInt : STEPAttribute
     {
         private unsafe STPIF.AttrInt* m_attr;
 
@@ -579,7 +579,7 @@ namespace WELVINIA
     /// <summary>
     /// Logical attribute wrapper; equality and hashing use its typed pointer.
     /// </summary>
-    public class STEPAttributeLogical : STEPAttribute
+    public partial class STEPAttributeLogical : STEPAttribute
     {
         private unsafe STPIF.AttrLogical* m_attr;
 
@@ -630,7 +630,7 @@ namespace WELVINIA
     /// <summary>
     /// Real-number attribute wrapper; equality and hashing use its typed pointer.
     /// </summary>
-    public class STEPAttributeReal : STEPAttribute
+    public partial class STEPAttributeReal : STEPAttribute
     {
         private unsafe STPIF.AttrReal* m_attr;
 
@@ -681,7 +681,7 @@ namespace WELVINIA
     /// <summary>
     /// String attribute wrapper; compares pointers, never string contents.
     /// </summary>
-    public class STEPAttributeStr : STEPAttribute
+    public partial class STEPAttributeStr : STEPAttribute
     {
         private unsafe STPIF.AttrStr* m_attr;
 
@@ -732,7 +732,7 @@ namespace WELVINIA
     /// <summary>
     /// Enumeration attribute wrapper; equality and hashing use its typed pointer.
     /// </summary>
-    public class STEPAttributeEnum : STEPAttribute
+    public partial class STEPAttributeEnum : STEPAttribute
     {
         private unsafe STPIF.AttrEnum* m_attr;
 
@@ -783,7 +783,7 @@ namespace WELVINIA
     /// <summary>
     /// Instance-reference attribute wrapper; equal when the typed pointers match.
     /// </summary>
-    public class STEPAttributeInst : STEPAttribute
+    public partial class STEPAttributeInst : STEPAttribute
     {
         private unsafe STPIF.AttrInst* m_attr;
 
@@ -834,7 +834,7 @@ namespace WELVINIA
     /// <summary>
     /// Binary attribute wrapper; compares addresses, never bytes.
     /// </summary>
-    public class STEPAttributeBinary : STEPAttribute
+    public partial class STEPAttributeBinary : STEPAttribute
     {
         private unsafe STPIF.AttrBinary* m_attr;
 
@@ -885,7 +885,7 @@ namespace WELVINIA
     /// <summary>
     /// Select attribute wrapper; equality and hashing use its typed pointer.
     /// </summary>
-    public class STEPAttributeSelect : STEPAttribute
+    public partial class STEPAttributeSelect : STEPAttribute
     {
         private unsafe STPIF.AttrSelect* m_attr;
 
@@ -937,7 +937,7 @@ namespace WELVINIA
     /// Aggregate attribute wrapper; equal only when the typed pointers match, not the member
     /// values.
     /// </summary>
-    public class STEPAttributeAggregate : STEPAttribute
+    public partial class STEPAttributeAggregate : STEPAttribute
     {
         private unsafe STPIF.AttrAggr* m_attr;
 
