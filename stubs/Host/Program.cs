@@ -36,9 +36,9 @@ public static class Program
         }
     }
 
-    public static unsafe HostApplication Start()
+    public static unsafe HostApplication Start(TextReader input, TextWriter output)
     {
-        var app = new HostApplication();
+        var app = new HostApplication { In = input, Out = output };
         new BcadApplication((BCADIF.BcadApplicationIF*)app.Ptr);
         try
         {
@@ -52,11 +52,11 @@ public static class Program
         return app;
     }
 
-    [STAThread]
-    public static void Main()
+    /// <summary>
+    /// Runs the command lines read until the end of input or Quit.
+    /// </summary>
+    public static void Run(HostApplication app)
     {
-        HostApplication app = Start();
-        app.EchoInput = Console.IsInputRedirected;
         app.Out.WriteLine("Commands: " + string.Join(", ", app.Commands.Keys));
         while (!app.QuitRequested)
         {
@@ -65,5 +65,13 @@ public static class Program
             if (line == null) break;
             app.RunCommand(line);
         }
+    }
+
+    [STAThread]
+    public static void Main()
+    {
+        HostApplication app = Start(Console.In, Console.Out);
+        app.EchoInput = Console.IsInputRedirected;
+        Run(app);
     }
 }

@@ -1,0 +1,21 @@
+using Xunit;
+
+namespace Tests.App
+{
+    public class SelfTestTests
+    {
+        [Fact]
+        public void UnitTestLibCliRunsToItsEnd()
+        {
+            HostSession.WhenShown(f => f.Text != "Alias", f => HostSession.Click(f, "OK"));
+            var session = new HostSession("_CliCmdUnitTestLibCli\n");
+            object template = session.Bcad.GetVariable("TemplateFileNameForIFC");
+            Program.Run(session.App);
+            string output = session.Output.ToString();
+            Assert.DoesNotContain("failed", output);
+            Assert.Contains("Vectorize: ", output);
+            Assert.Equal(template, session.Bcad.GetVariable("TemplateFileNameForIFC"));
+            Assert.Equal(3, session.Bcad.Documents.Count);
+        }
+    }
+}
