@@ -227,7 +227,7 @@ namespace Host
         public int GetString(PromptOptionsData options, ref string value)
         {
             string result = null, keyword = null;
-            int status = Ask(options, (string)options.Default, line => { result = line ?? (string)options.Default; return null; }, ref keyword);
+            int status = Ask(options, options.Default as string, line => { result = line ?? (string)options.Default; return null; }, ref keyword);
             if (status == OK) value = result;
             return status;
         }
@@ -235,7 +235,7 @@ namespace Host
         public int GetDouble(PromptOptionsData options, ref double value, ref string keyword)
         {
             double result = 0;
-            int status = Ask(options, ((double)options.Default).ToString(CultureInfo.InvariantCulture), line =>
+            int status = Ask(options, Convert.ToString(options.Default, CultureInfo.InvariantCulture), line =>
             {
                 double v;
                 if (line == null) v = (double)options.Default;
