@@ -5,22 +5,17 @@ using System.Security;
 
 internal static partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0, ulong p1);
+	internal static unsafe partial void delete(void* p0, ulong p1);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void qey(ATL.ay* p0);
+	internal static unsafe partial void qey(ATL.ay* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0);
+	internal static unsafe partial void delete(void* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void qqk(STPIF.Instance* p0, ABSTRUCT.OBJECT* p1);
+	internal static unsafe partial void qqk(STPIF.Instance* p0, ABSTRUCT.OBJECT* p1);
 
 	/// <summary>
 	/// Copies exactly the first 8 bytes of the source into the destination and returns the

@@ -12,6 +12,8 @@ using Xunit;
 
 namespace Tests.Lib
 {
+    using UTIL = AcadLibCsUtil.UTIL;
+
     public class LibUtilTests
     {
         static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");

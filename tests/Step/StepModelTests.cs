@@ -156,11 +156,11 @@ namespace Tests.Step
             doc.Undo();
             Assert.Equal("Before", name.Value);
             Assert.False(person.IsDeleted);
-            Assert.Single(instances.FindInstances("IfcPerson", true).Where(p => p.Id > 11));
+            Assert.Single(instances.FindInstances("IfcPerson", true), p => p.Id > 11);
             doc.Redo();
             Assert.Equal("After", name.Value);
             Assert.True(person.IsDeleted);
-            Assert.Single(instances.FindInstances("IfcPerson", true).Where(p => p.Id > 11));
+            Assert.Single(instances.FindInstances("IfcPerson", true), p => p.Id > 11);
             doc.Undo();
             name.Value = "Other";
             doc.Redo();
