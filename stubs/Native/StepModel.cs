@@ -166,7 +166,6 @@ namespace StepToolkit
             var schemaRecord = header.FirstOrDefault(h => h.Key == "FILE_SCHEMA");
             if (schemaRecord.Key == null) throw new InvalidDataException(path + ": no FILE_SCHEMA");
             var model = new Model(Schema.Get((string)((List<object>)schemaRecord.Value[0])[0]));
-            var headerSchema = Schema.Get("HEADER");
             foreach (var record in header)
             {
                 var inst = model.Header.FirstOrDefault(h => h.Entity.Name == record.Key);

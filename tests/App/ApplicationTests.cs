@@ -76,7 +76,8 @@ namespace Tests.App
         [Fact]
         public void AddedDocumentBecomesActive()
         {
-            var app = new HostSession().Bcad;
+            var session = new HostSession();
+            var app = session.Bcad;
             BcadDocument first = app.ActiveDocument;
             Assert.Equal(1, app.Documents.Count);
             BcadDocument second = app.Documents.Add();
@@ -84,6 +85,8 @@ namespace Tests.App
             Assert.Equal(2, app.Documents.Count);
             first.Activate();
             Assert.True(first == app.ActiveDocument);
+            second.SendCommand("_CliCmdNone");
+            Assert.Contains("Unknown command \"_CliCmdNone\".", session.Output.ToString());
             second.Close();
             Assert.Equal(new[] { first }, app.Documents.Items);
             app.Documents.Close();

@@ -31,6 +31,12 @@ namespace Tests.Lib
             Assert.True(poly.isCCW);
             Assert.True(poly.IsContain(P(1, 1)));
             Assert.False(poly.IsContain(P(5, 1)));
+            Assert.Equal(2, new Circle2d(P(0, 0), 5).GetInt(new Ray2d(P(-10, 3), new Vector2d(1, 0))).Count);
+            Assert.Equal(20.0, new LineSegs2d(new List<Point2d> { P(0, 0), P(10, 0), P(10, 10) }).length, 6);
+            var extent = new Extent2d(0, 4, 0, 3);
+            Assert.True(extent.IsContain(P(4, 3), BORDER_.BORDER_INCLUDE));
+            Assert.False(extent.IsContain(P(4, 3), BORDER_.BORDER_EXCLUDE));
+            Assert.Throws<ExceptionLibCs3d>(() => new Ray2d(P(0, 0), new Vector2d(1, 0)).GetInt(new Ray2d(P(0, 1), new Vector2d(1, 0))));
         }
 
         [Fact]
