@@ -232,34 +232,34 @@ namespace Host
             return status;
         }
 
-        public int GetDouble(PromptOptionsData options, ref double value, ref string keyword)
+        delegate bool TryParse<T>(string text, out T value);
+
+        /// <summary>
+        /// A number prompt: the answer must parse and lie within the limits.
+        /// </summary>
+        int GetNumber<T>(PromptOptionsData options, TryParse<T> tryParse, string error, ref T value, ref string keyword)
         {
-            double result = 0;
+            T result = default(T);
             int status = Ask(options, Convert.ToString(options.Default, CultureInfo.InvariantCulture), line =>
             {
-                double v;
-                if (line == null) v = (double)options.Default;
-                else if (!double.TryParse(line, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return "Requires a number.";
+                T v;
+                if (line == null) v = (T)options.Default;
+                else if (!tryParse(line, out v)) return error;
                 result = v;
-                return Limits(options, v);
+                return Limits(options, Convert.ToDouble(v, CultureInfo.InvariantCulture));
             }, ref keyword);
             if (status == OK) value = result;
             return status;
         }
 
+        public int GetDouble(PromptOptionsData options, ref double value, ref string keyword)
+        {
+            return GetNumber(options, (string text, out double v) => double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out v), "Requires a number.", ref value, ref keyword);
+        }
+
         public int GetInteger(PromptOptionsData options, ref int value, ref string keyword)
         {
-            int result = 0;
-            int status = Ask(options, Convert.ToString(options.Default, CultureInfo.InvariantCulture), line =>
-            {
-                int v;
-                if (line == null) v = (int)options.Default;
-                else if (!int.TryParse(line, NumberStyles.Integer, CultureInfo.InvariantCulture, out v)) return "Requires an integer.";
-                result = v;
-                return Limits(options, v);
-            }, ref keyword);
-            if (status == OK) value = result;
-            return status;
+            return GetNumber(options, (string text, out int v) => int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out v), "Requires an integer.", ref value, ref keyword);
         }
 
         public int GetPoint3d(PromptOptionsData options, ref double x, ref double y, ref double z, ref string keyword)
