@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using BCAD = WELVINIA;
 
-
 namespace AcadCli
 {
 	public class AcadCliCommandCreateColumn : AcadCliCommandCreateA

@@ -1,6 +1,5 @@
 using BCAD = WELVINIA;
 
-
 namespace AcadCli
 {
 	/// <summary>

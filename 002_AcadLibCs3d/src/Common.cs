@@ -878,12 +878,10 @@ namespace AcadLibCs3d {
 		}
 	};
 
-	/// <summary>
-	/// Extension form of Common.ReverseKeyValue, for callers that hold a Dictionary.
-	/// </summary>
+	//-----------------------------------------------------------
+	// Extension form of Common.ReverseKeyValue, for callers that hold a Dictionary.
 	static public class CommonExtension {
-		static public Dictionary<_II, _I> ReverseKeyValue<_I, _II>(this Dictionary<_I, _II> dic)
-		{
+		static public Dictionary<_II, _I> ReverseKeyValue<_I, _II>(this Dictionary<_I, _II> dic) {
 			return Common.ReverseKeyValue(dic);
 		}
 	}

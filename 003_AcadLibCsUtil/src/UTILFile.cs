@@ -41,9 +41,7 @@ namespace AcadLibCsUtil {
         /// Does nothing when the file is absent.
         /// </summary>
         public static void DeleteFile(string fileName) {
-            if(File.Exists(fileName)) {
-                File.Delete(fileName);
-            }
+            File.Delete(fileName);
         }
     }
 }

@@ -74,18 +74,12 @@ public class BcadPromptDoubleOptions : BcadPromptOptions
     }
 
     /// <summary>
-    /// The editor refuses values below LowerLimit or above UpperLimit and asks again.
+    /// The editor refuses values below LowerLimit and asks again.
     /// </summary>
     public unsafe double LowerLimit
     {
         get { return m_lowerLimit; }
         set { m_lowerLimit = value; m_ptr->SetLimits(m_lowerLimit, m_upperLimit); }
-    }
-
-    public unsafe double UpperLimit
-    {
-        get { return m_upperLimit; }
-        set { m_upperLimit = value; m_ptr->SetLimits(m_lowerLimit, m_upperLimit); }
     }
 }
 

@@ -14,17 +14,13 @@ unsafe public partial class BcadView3D
     }
 
     /// <summary>
-    /// The native pointers of the instances; a null instance throws.
+    /// The native pointers of the instances.
     /// </summary>
     private static List<IntPtr> Native(List<STEPInstance> instances)
     {
         List<IntPtr> ret = new List<IntPtr>();
         foreach (STEPInstance instance in instances)
         {
-            if (instance == null)
-            {
-                throw new ArgumentNullException("instances", "A null instance cannot be shown in the view.");
-            }
             ret.Add((IntPtr)instance.m_inst);
         }
         return ret;

@@ -136,17 +136,11 @@ namespace Host
     {
         public HostApplication App;
         public bool Is3D;
-        /// <summary>
-        /// What the view was asked to show, one line per call.
-        /// </summary>
-        public List<string> Log = new List<string>();
 
         public void Show(string action, List<IntPtr> instances)
         {
-            var insts = instances.Select(p => NativeObject.Of<ModelInstance>(p) ?? throw new ArgumentNullException(nameof(instances))).ToList();
-            string line = action + ": " + string.Join(", ", insts.Select(i => "#" + i.Id + "=" + i.Entity.Name));
-            Log.Add(line);
-            App.Out.WriteLine(line);
+            var insts = instances.Select(p => NativeObject.Of<ModelInstance>(p)).ToList();
+            App.Out.WriteLine(action + ": " + string.Join(", ", insts.Select(i => "#" + i.Id + "=" + i.Entity.Name)));
         }
     }
 

@@ -124,7 +124,6 @@ namespace StepToolkit
     public class AttrDef : NativeObject
     {
         public string Name;
-        public bool Optional;
         public TypeDesc Type;
     }
 
@@ -257,7 +256,7 @@ namespace StepToolkit
                     {
                         var attr = new AttrDef { Name = schema.Next() };
                         schema.Expect(":");
-                        attr.Optional = schema.Accept("OPTIONAL");
+                        schema.Accept("OPTIONAL");
                         attr.Type = schema.ParseType();
                         schema.Expect(";");
                         entity.OwnAttrs.Add(attr);

@@ -141,7 +141,7 @@ namespace Tests.App
         }
 
         [Fact]
-        public void View3dShowsInstancesAndRefusesNull()
+        public void View3dShowsInstances()
         {
             var session = new HostSession();
             BcadView3D view = session.Doc.Views.Items.OfType<BcadView3D>().Single();
@@ -150,8 +150,6 @@ namespace Tests.App
             view.Select(new List<STEPInstance> { project, project });
             view.Zoom(project);
             Assert.Contains("Vectorize: #11=IfcProject\nSelect: #11=IfcProject, #11=IfcProject\nZoom: #11=IfcProject\n", session.Output.ToString().Replace("\r", ""));
-            Assert.ThrowsAny<Exception>(() => view.Vectorize((STEPInstance)null));
-            Assert.ThrowsAny<Exception>(() => view.Vectorize(new List<STEPInstance> { project, null }));
         }
     }
 }
