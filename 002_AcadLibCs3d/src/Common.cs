@@ -190,18 +190,16 @@ namespace AcadLibCs3d {
 		//-----------------------------------------------------------
 		static public uint ParseUInt(string str) {
 			str = StripQuote(str);
-			try {
-				// The hex reading is tried first and wins whenever it succeeds. "10" therefore
-				// returns 16, not 10. The decimal TryParse below is reached only for text that is
-				// not valid hex, and such text is also not valid decimal digits. Anything
-				// unparsable returns 0.
-				return uint.Parse(str, System.Globalization.NumberStyles.AllowHexSpecifier);
-			} catch (Exception) {
-				
-			}
+			// The decimal reading is tried first, so "10" returns 10. Text that is valid only as
+			// hex, such as "ff", is then read as hex. Anything unparsable returns 0.
 			uint ret = 0;
 			if (uint.TryParse(str, out ret)) {
 				return ret;
+			}
+			try {
+				return uint.Parse(str, System.Globalization.NumberStyles.AllowHexSpecifier);
+			} catch (Exception) {
+				
 			}
 			return 0;
 		}

@@ -84,7 +84,7 @@ namespace AcadLibCs3d
 		/// True only when the directions point the same way, with dot product about 1.
 		/// </summary>
 		public bool parallel(Ray2d ray) { return Common._Equal(this.dir.dotProduct(ray.dir), 1.0); }
-		public bool antiparallel(Ray2d ray) { return !parallel(ray); }
+		public bool antiparallel(Ray2d ray) { return Common._Equal(this.dir.dotProduct(ray.dir), -1.0); }
 		/// <summary>
 		/// Accepts either orientation: dot product of +1 or -1 within tolerance.
 		/// </summary>

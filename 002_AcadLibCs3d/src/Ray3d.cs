@@ -81,7 +81,7 @@ namespace AcadLibCs3d
 		/// Same direction only, with dot product about 1 within Common._Equal tolerance.
 		/// </summary>
 		public bool parallel(Ray3d ray) { return Common._Equal(this.dir.dotProduct(ray.dir), 1.0); }
-		public bool antiparallel(Ray3d ray) { return !parallel(ray); }
+		public bool antiparallel(Ray3d ray) { return Common._Equal(this.dir.dotProduct(ray.dir), -1.0); }
 		public bool biparallel(Ray3d ray)
 		{
 			double dot = this.dir.dotProduct(ray.dir);

@@ -235,8 +235,8 @@ public struct UnitVector2d
             return Common._Equal(dotProduct(vec), 1);
         }
         public bool antiparallel(UnitVector2d vec) {
-            // This is only the negation of parallel, so perpendicular vectors also count here.
-            return !parallel(vec);
+            // Only opposite directions (dot = -1) count; perpendicular vectors do not.
+            return Common._Equal(dotProduct(vec), -1);
         }
         public bool biparallel(UnitVector2d vec) {
             double pl = dotProduct(vec);

@@ -261,9 +261,8 @@ public struct UnitVector3d
         return Common._Equal(a, 1);
     }
     public bool antiparallel(UnitVector3d vec) {
-        // This is just the negation of parallel, so it is true for any vector that is not
-        // parallel, not only opposite ones.
-        return !parallel(vec);
+        // Only opposite directions (dot = -1) count; perpendicular vectors do not.
+        return Common._Equal(dotProduct(vec), -1);
     }
     public bool biparallel(UnitVector3d vec) {
         double a = dotProduct(vec);

@@ -40,13 +40,13 @@ namespace AcadLibCsXml
         }
 
         /// <summary>
-        /// Requires the value attribute to be present. Its text is read back as the decimal digits
-        /// written above.
+        /// Requires the value attribute to be present. Its text must be accepted by
+        /// Common.ParseUInt, which is what reads back the digits written above.
         /// </summary>
         public SysValUInt(XElement xelement) : base(xelement)
         {
             string valStr = xelement.Attribute(attr_val).Value;
-            m_value = System.Xml.XmlConvert.ToUInt32(valStr);
+            m_value = Common.ParseUInt(valStr);
         }
     }
 }

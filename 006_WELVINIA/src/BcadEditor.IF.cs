@@ -11,8 +11,9 @@ unsafe public partial class BcadEditor
     public BcadPromptStringResult GetString(BcadPromptStringOptions options)
     {
         string value = null;
-        int status = m_IF->GetString(options.Native(), ref value);
-        return new BcadPromptStringResult((BcadPromptStatus)status, null, value);
+        string keyword = null;
+        int status = m_IF->GetString(options.Native(), ref value, ref keyword);
+        return new BcadPromptStringResult((BcadPromptStatus)status, keyword, value);
     }
 
     public BcadPromptDoubleResult GetDouble(BcadPromptDoubleOptions options)

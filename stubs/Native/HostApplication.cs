@@ -218,9 +218,9 @@ namespace Host
             return null;
         }
 
-        public int GetString(PromptOptionsData options, ref string value)
+        public int GetString(PromptOptionsData options, ref string value, ref string keyword)
         {
-            string result = null, keyword = null;
+            string result = null;
             int status = Ask(options, options.Default as string, line => { result = line ?? (string)options.Default; return null; }, ref keyword);
             if (status == OK) value = result;
             return status;

@@ -83,7 +83,7 @@ namespace BCADIF
         int m_id;
         HostEditor O { get { return NativeObject.Of<HostEditor>(m_id); } }
 
-        public int GetString(COMMAND.PromptOptions* options, ref string value) { return O.GetString(NativeObject.Of<PromptOptionsData>(options), ref value); }
+        public int GetString(COMMAND.PromptOptions* options, ref string value, ref string keyword) { return O.GetString(NativeObject.Of<PromptOptionsData>(options), ref value, ref keyword); }
         public int GetDouble(COMMAND.PromptOptions* options, ref double value, ref string keyword) { return O.GetDouble(NativeObject.Of<PromptOptionsData>(options), ref value, ref keyword); }
         public int GetInteger(COMMAND.PromptOptions* options, ref int value, ref string keyword) { return O.GetInteger(NativeObject.Of<PromptOptionsData>(options), ref value, ref keyword); }
         public int GetPoint3d(COMMAND.PromptOptions* options, ref double x, ref double y, ref double z, ref string keyword) { return O.GetPoint3d(NativeObject.Of<PromptOptionsData>(options), ref x, ref y, ref z, ref keyword); }

@@ -26,6 +26,10 @@ namespace StepToolkit
         public EntityDef Entity;
         public object[] Values;
         public bool Deleted;
+        /// <summary>
+        /// The attributes read as * (derived), written back as *.
+        /// </summary>
+        public HashSet<int> DerivedAttrs = new HashSet<int>();
         ModelAttr[] m_attrs;
 
         public ModelAttr Attr(int index)
@@ -186,7 +190,10 @@ namespace StepToolkit
             {
                 var inst = byId[record.Item1];
                 for (int i = 0; i < inst.Values.Length && i < record.Item3.Count; i++)
+                {
+                    if (record.Item3[i] is Part21Reader.Derived) inst.DerivedAttrs.Add(i);
                     inst.Values[i] = model.Convert(record.Item3[i], inst.Entity.AllAttrs[i].Type, byId);
+                }
             }
             return model;
         }
@@ -234,7 +241,7 @@ namespace StepToolkit
 
         static string Format(ModelInstance inst)
         {
-            return inst.Entity.Name.ToUpper() + "(" + string.Join(",", inst.Values.Select((v, i) => Format(v, inst.Entity.AllAttrs[i].Type))) + ")";
+            return inst.Entity.Name.ToUpper() + "(" + string.Join(",", inst.Values.Select((v, i) => v == null && inst.DerivedAttrs.Contains(i) ? "*" : Format(v, inst.Entity.AllAttrs[i].Type))) + ")";
         }
 
         static string Format(object value, TypeDesc type)
@@ -250,7 +257,8 @@ namespace StepToolkit
                 case Kind.Integer: return ((int)value).ToString(CultureInfo.InvariantCulture);
                 case Kind.Real: case Kind.Number:
                     string r = ((double)value).ToString("R", CultureInfo.InvariantCulture);
-                    return r.Contains('.') || r.Contains('E') || r.Contains('N') || r.Contains('I') ? r : r + ".";
+                    // A Part 21 REAL keeps its decimal point before any exponent: 1.E-05, 2.
+                    return r.Contains('.') || r.Contains('N') || r.Contains('I') ? r : r.Contains('E') ? r.Replace("E", ".E") : r + ".";
                 case Kind.Boolean: return (bool)value ? ".T." : ".F.";
                 case Kind.Logical:
                     var l = (STPIF.LogicalValue)value;
@@ -345,7 +353,7 @@ namespace StepToolkit
     }
 
     /// <summary>
-    /// Tokens and values of an exchange file: strings (with '' and \X2\ encoding), numbers,
+    /// Tokens and values of an exchange file: strings (with '', \X\ and \X2\ encoding), numbers,
     /// .ENUM., #ref, $, *, typed values NAME(...) and lists.
     /// </summary>
     public class Part21Reader
@@ -482,6 +490,11 @@ namespace StepToolkit
                     m_pos += 3;
                     while (m_text[m_pos] != '\\') { text.Append((char)System.Convert.ToInt32(m_text.Substring(m_pos, 4), 16)); m_pos += 4; }
                     m_pos += 4; // \X0\
+                }
+                else if (c == '\\' && string.CompareOrdinal(m_text, m_pos, "X\\", 0, 2) == 0)
+                {
+                    text.Append((char)System.Convert.ToInt32(m_text.Substring(m_pos + 2, 2), 16));
+                    m_pos += 4;
                 }
                 else if (c == '\\' && m_text[m_pos] == '\\') { text.Append('\\'); m_pos++; }
                 else text.Append(c);

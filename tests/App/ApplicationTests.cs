@@ -96,12 +96,15 @@ namespace Tests.App
         [Fact]
         public void EditorPromptsTakeDefaultsLimitsKeywordsAndCancel()
         {
-            var session = new HostSession("\n0\n7.5\nbean\n\nx\n200\n-3\nESC\n");
+            var session = new HostSession("\nBean\n0\n7.5\nbean\n\nx\n200\n-3\nESC\n");
             BcadEditor editor = session.Doc.Editor;
 
             var text = editor.GetString(new BcadPromptStringOptions { Message = "Name", UseDefaultValue = true, DefaultValue = "C1" });
             Assert.Equal(BcadPromptStatus.PromptStatusOK, text.Status);
             Assert.Equal("C1", text.StringResult);
+            text = editor.GetString(new BcadPromptStringOptions { Message = "Name", Keywords = new List<Keyword> { new Keyword("B", "Bean") } });
+            Assert.Equal(BcadPromptStatus.PromptStatusKeyword, text.Status);
+            Assert.Equal("B", text.StringResult);
 
             var real = editor.GetDouble(new BcadPromptDoubleOptions { Message = "Height", LowerLimit = 1.0 });
             Assert.Equal(7.5, real.Value);

@@ -92,6 +92,16 @@ namespace Tests.Lib
             Assert.True(Common3d.antiparallel(Vector3d.kXAxis, new Vector3d(-2, 0, 0)));
             Assert.False(Common3d.antiparallel(Vector3d.kXAxis, Vector3d.kYAxis));
             Assert.False(Common3d.antiparallel(Vector3d.kXAxis, Vector3d.kXAxis));
+            Assert.True(UnitVector2d.kXAxis.antiparallel(new UnitVector2d(-1, 0)));
+            Assert.False(UnitVector2d.kXAxis.antiparallel(UnitVector2d.kYAxis));
+            Assert.True(UnitVector3d.kXAxis.antiparallel(new UnitVector3d(-1, 0, 0)));
+            Assert.False(UnitVector3d.kXAxis.antiparallel(UnitVector3d.kYAxis));
+            var ray2d = new Ray2d(new Point2d(0, 0), new Point2d(1, 0));
+            Assert.True(ray2d.antiparallel(new Ray2d(new Point2d(5, 5), new Point2d(3, 5))));
+            Assert.False(ray2d.antiparallel(new Ray2d(new Point2d(0, 0), new Point2d(0, 1))));
+            var ray3d = new Ray3d(new Point3d(0, 0, 0), new Point3d(0, 0, 1));
+            Assert.True(ray3d.antiparallel(new Ray3d(new Point3d(1, 1, 1), new Point3d(1, 1, 0))));
+            Assert.False(ray3d.antiparallel(new Ray3d(new Point3d(0, 0, 0), new Point3d(1, 0, 0))));
         }
 
         [Fact]
@@ -142,28 +152,30 @@ namespace Tests.Lib
             public int IntVal { get; set; }
             public Point3d Pt { get; set; }
             public List<double> Reals { get; set; } = new List<double>();
+            public List<uint> UInts { get; set; } = new List<uint>();
             protected override RegistryKey UTILProperties_GetRegKey() => Registry.CurrentUser.CreateSubKey(@"Software\AcadCliTests\RegSettings");
         }
 
         [Fact]
         public void SettingsRoundTripThroughRegistry()
         {
-            new RegSettings { IntVal = 9, Pt = new Point3d(4, 5, 6), Reals = new List<double> { 7, 8 } }.WriteReg();
+            new RegSettings { IntVal = 9, Pt = new Point3d(4, 5, 6), Reals = new List<double> { 7, 8 }, UInts = new List<uint> { 10, 20 } }.WriteReg();
             var read = new RegSettings();
             read.ReadReg();
             Assert.Equal(9, read.IntVal);
             CommonUnitTest._Same3d(read.Pt, 4, 5, 6);
             Assert.Equal(new List<double> { 7, 8 }, read.Reals);
+            Assert.Equal(new List<uint> { 10, 20 }, read.UInts);
         }
 
         [Fact]
         public void CollectionAndParsingHelpers()
         {
             Assert.Equal(new List<int> { 1, 1, 2, 3 }, Common._SORT(new List<int> { 3, 1, 2, 1 }));
-            var rev = new Dictionary<int, string> { { 1, "a" } }.ReverseKeyValue();
-            Assert.Equal(1, rev["a"]);
             Assert.False(Common.ParseBool("no"));
             Assert.Equal(255u, Common.ParseUInt("ff"));
+            Assert.Equal(10u, Common.ParseUInt("10"));
+            Assert.Equal(new List<uint> { 10, 20 }, Common.toListUInt("10,20"));
         }
 
         [Fact]

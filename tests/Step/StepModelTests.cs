@@ -201,5 +201,20 @@ namespace Tests.Step
             Assert.Equal("x", label);
             Assert.Equal(LOGICAL.LOGICAL_UNKNOWN, reread.FindInstances("IfcCompositeCurve", false)[0].Attributes.AttributeAsLogical("SelfIntersect").Value);
         }
+
+        [Fact]
+        public void TemplateSavedKeepsRealsDerivedValuesAndEscapedText()
+        {
+            var session = new HostSession();
+            string file = Path.Combine(Path.GetTempPath(), "acadcli_template.ifc");
+            session.Doc.SaveAs(file);
+            string text = File.ReadAllText(file);
+            Assert.Contains("'Model',3,1.E-05,#9,$)", text);
+            Assert.Contains("IFCSIUNIT(*,.LENGTHUNIT.,.MILLI.,.METRE.)", text);
+            File.WriteAllText(file, text.Replace("'Wall standard case'", "'caf\\X\\E9'"));
+            STEPInstances reread = session.Bcad.Documents.Open(file).StepDocument.Instnaces;
+            Assert.Equal("caf\u00e9", reread.FindInstances("IfcProject", false)[0].Attributes.AttributeAsStr("Name").Value);
+            Assert.Equal(1e-5, reread.FindInstance(10).Attributes.AttributeAsReal("Precision").Value);
+        }
     }
 }
