@@ -67,23 +67,26 @@ namespace Tests.App
             var session = new HostSession("_CliCmdAlias\n_CliCmdAlias\n");
             session.Bcad.SetVariable("Alias", "LINE,L;ARC,A,AR;CIRCLE,C,CI,CR,CC,CX,CY");
             string[][] shown = null;
-            HostSession.WhenShown(f => f is DlgAlias, form =>
+            using (var dialogs = new Dialogs())
             {
-                var grid = Grid(form);
-                Assert.Equal("CX", grid.Rows[2].Cells[5].Value);
-                grid.Rows[0].Cells[2].Value = "LI";
-                grid.Rows[1].Cells[1].Value = "";
-                grid.Rows[1].Cells[2].Value = null;
-                grid.Rows[2].Cells[2].Value = "";
-                grid.Rows.Add("PLINE", "", "PL");
-                HostSession.Click(form, "Save");
-                HostSession.WhenShown(f => f is DlgAlias, again =>
+                dialogs.When(f => f is DlgAlias, form =>
                 {
-                    shown = Grid(again).Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToArray();
-                    HostSession.Click(again, "Cancel");
+                    var grid = Grid(form);
+                    Assert.Equal("CX", grid.Rows[2].Cells[5].Value);
+                    grid.Rows[0].Cells[2].Value = "LI";
+                    grid.Rows[1].Cells[1].Value = "";
+                    grid.Rows[1].Cells[2].Value = null;
+                    grid.Rows[2].Cells[2].Value = "";
+                    grid.Rows.Add("PLINE", "", "PL");
+                    HostSession.Click(form, "Save");
+                    dialogs.When(f => f is DlgAlias, again =>
+                    {
+                        shown = Grid(again).Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToArray();
+                        HostSession.Click(again, "Cancel");
+                    });
                 });
-            });
-            Program.Run(session.App);
+                Program.Run(session.App);
+            }
 
             Assert.Equal("LINE,L,LI;CIRCLE,C,CR,CC,CX;PLINE,PL", session.Bcad.GetVariable("Alias"));
             Assert.Contains("Aliases saved.", session.Output.ToString());

@@ -7,10 +7,13 @@ namespace Tests.App
         [Fact]
         public void UnitTestLibCliRunsToItsEnd()
         {
-            HostSession.WhenShown(f => f.Text != "Alias", f => HostSession.Click(f, "OK"));
             var session = new HostSession("_CliCmdUnitTestLibCli\n");
             object template = session.Bcad.GetVariable("TemplateFileNameForIFC");
-            Program.Run(session.App);
+            using (var dialogs = new Dialogs())
+            {
+                dialogs.When(f => true, f => HostSession.Click(f, "OK"));
+                Program.Run(session.App);
+            }
             string output = session.Output.ToString();
             Assert.DoesNotContain("failed", output);
             Assert.Contains("Vectorize: ", output);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -195,8 +196,11 @@ namespace Tests.Lib
         public void TimerMeasures()
         {
             var timer = new AcadLibCsUtil.Timer();
-            Thread.Sleep(20);
-            Assert.True(timer.Stop() >= 15);
+            var since = Stopwatch.StartNew();
+            while (since.ElapsedMilliseconds < 20) { }
+            long first = timer.Stop();
+            Assert.True(first >= 20);
+            Assert.True(timer.Stop() >= first);
         }
 
         class Bar : ProgressBarIF
