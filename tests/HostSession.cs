@@ -70,7 +70,8 @@ namespace Tests
 
     /// <summary>
     /// Acts on the windows the commands show: each action once, on the first window it matches
-    /// that no action has taken, once that window is shown. An action that fails, or a window still
+    /// that no action has taken, once that window is shown and has given focus to one of its
+    /// controls (after its Load and Shown events). An action that fails, or a window still
     /// open 30 s after it was shown, closes every window; Dispose then fails the test, as it does
     /// when an action's window never came.
     /// </summary>
@@ -123,7 +124,7 @@ namespace Tests
         {
             DateTime shown;
             if (!m_shown.TryGetValue(form, out shown)) m_shown[form] = shown = DateTime.Now;
-            Action<Form> act = m_error == null && !m_taken.Contains(form) ? Take(form) : null;
+            Action<Form> act = m_error == null && form.ActiveControl != null && !m_taken.Contains(form) ? Take(form) : null;
             if (act != null)
             {
                 m_taken.Add(form);
