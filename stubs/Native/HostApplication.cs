@@ -139,7 +139,7 @@ namespace Host
 
         public void Show(string action, List<IntPtr> instances)
         {
-            var insts = instances.Select(p => NativeObject.Of<ModelInstance>(p)).ToList();
+            var insts = instances.Select(p => NativeObject.Of<ModelInstance>(p));
             App.Out.WriteLine(action + ": " + string.Join(", ", insts.Select(i => "#" + i.Id + "=" + i.Entity.Name)));
         }
     }
