@@ -75,7 +75,12 @@ namespace AcadLibCs3d
         {
             // AwayFromZero makes midpoints go up in magnitude (2.5 → 3, -2.5 → -3) instead of
             // using banker's rounding. Math.Round(double, int) only accepts digit 0 to 15, so a
-            // negative digit throws despite the parameter doc.
+            // negative digit rounds b / 10^-digit and scales back: round(1250, -2) = 1300.
+            if (digit < 0)
+            {
+                double strip = System.Math.Pow(10, -digit);
+                return System.Math.Round(b / strip, MidpointRounding.AwayFromZero) * strip;
+            }
             return System.Math.Round(b, digit, MidpointRounding.AwayFromZero);
         }
 

@@ -87,6 +87,17 @@ namespace Tests.Lib
         }
 
         [Fact]
+        public void RoundsAtNegativeDigitsAndMidpointsAwayFromZero()
+        {
+            Assert.Equal(1200.0, Common3d.round(1234.5, -2));
+            Assert.Equal(1300.0, Common3d.round(1250, -2));
+            Assert.Equal(-1300.0, Common3d.round(-1250, -2));
+            Assert.Equal(40.0, Common3d.round(37.5, -1));
+            Assert.Equal(3.0, Common3d.round(2.5));
+            Assert.Equal(-3.0, Common3d.round(-2.5));
+        }
+
+        [Fact]
         public void AntiparallelOnlyForOppositeVectors()
         {
             Assert.True(Common3d.antiparallel(Vector3d.kXAxis, new Vector3d(-2, 0, 0)));
