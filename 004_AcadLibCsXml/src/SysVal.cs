@@ -345,12 +345,12 @@ namespace AcadLibCsXml
 			return Find( name) as SysValBool;
 		}
 		/// <summary>
-		/// Rewrites the element from the items. RemoveAll also drops the container's own name and
-		/// description attributes, and any child elements not loaded as items.
+		/// Rewrites the element's children from the items. The container's own name and description
+		/// attributes stay; any child elements not loaded as items are dropped.
 		/// </summary>
 		public void Save()
 		{
-			m_xelement.RemoveAll();
+			m_xelement.RemoveNodes();
 			foreach( SysVal obj in m_items) {
 				// Every item is written under tagSub, whatever tag it was read from.
 				var ele = new XElement( m_tagSub);
@@ -386,6 +386,9 @@ namespace AcadLibCsXml
 				case SysVal.SYSVALTYPE.FLG: {
 					var o = obj as SysValFlg;
 					ele.SetAttributeValue( SysVal.attr_val, o.value);
+					foreach( SysValFlg.Option op in o.options) {
+						ele.Add( new XElement( SysValFlg.tag_item, new XAttribute( SysVal.attr_val, op.value)));
+					}
 					break;
 				}
 				case SysVal.SYSVALTYPE.PT2D: {

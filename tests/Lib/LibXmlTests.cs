@@ -11,15 +11,16 @@ namespace Tests.Lib
 {
     public class LibXmlTests
     {
-        const string Xml = "<Cfg><V name='w' type='real' val='2.5'/><V name='n' type='int' val='3'/><V name='u' type='uint' val='10'/>" +
-            "<V name='b' type='bool' val='true'/><V name='s' type='str' val='abc'/><V name='p' type='pt3' val='1,2,3'/></Cfg>";
+        const string Xml = "<Cfg name='grp' description='test group'><V name='w' type='real' val='2.5'/><V name='n' type='int' val='3'/><V name='u' type='uint' val='10'/>" +
+            "<V name='b' type='bool' val='true'/><V name='s' type='str' val='abc'/><V name='p' type='pt3' val='1,2,3'/>" +
+            "<V name='m' type='flg' val='2'><Item val='1'/><Item val='2'/><Item val='4'/></V></Cfg>";
 
         [Fact]
         public void SettingsSavedAndReloaded()
         {
             var root = XElement.Parse(Xml);
             var c = new SysValContainer(root, "V");
-            Assert.Equal(6, c.items.Count);
+            Assert.Equal(7, c.items.Count);
             Assert.Null(c.FindAsInt("w"));
             c.FindAsReal("W").value = 7.5;
             c.FindAsStr("s").value = "xyz";
@@ -32,6 +33,9 @@ namespace Tests.Lib
             Assert.True(again.FindAsBool("b").value);
             Assert.Equal("xyz", again.FindAsStr("s").value);
             CommonUnitTest._Same3d(((SysValPoint3d)again.Find("p")).value, 1, 2, 3);
+            Assert.Equal("grp", again.name);
+            Assert.Equal("test group", again.comment);
+            Assert.Equal(new[] { 1, 2, 4 }, again.FindAsFlg("m").options.Select(o => o.value));
         }
 
         [Fact]
