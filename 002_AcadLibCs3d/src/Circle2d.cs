@@ -43,7 +43,10 @@ namespace AcadLibCs3d
         }
         public void transformBy(Matrix2d mat)
         {
+            // A point on the circle is carried along, so a uniform scale also scales rad.
+            Point2d ptOn = this.center + new Vector2d(rad, 0);
             this.center.transformBy(mat);
+            this.rad = this.center.distanceTo(ptOn.transformBy(mat));
         }
         /// <summary>
         /// True when the distance from the center is within the configured tolerance of rad. The

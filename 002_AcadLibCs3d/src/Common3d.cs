@@ -2285,9 +2285,7 @@ namespace AcadLibCs3d
                 throw new System.Exception("The collection must contain at least one element.");
             }
 
-            // Starts one above int.MinValue, so a list containing only int.MinValue returns
-            // int.MinValue + 1.
-            int maxValue = int.MinValue + 1;
+            int maxValue = int.MinValue;
             foreach (int value in values)
             {
                 maxValue = System.Math.Max(maxValue, value);

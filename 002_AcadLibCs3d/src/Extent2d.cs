@@ -64,6 +64,8 @@ namespace AcadLibCs3d {
 
     //OPERATOR ******************************************************************
     public static bool operator ==(Extent2d ImpliedObject, Extent2d e) {
+      if (object.ReferenceEquals(ImpliedObject, e)) return true;
+      if (object.ReferenceEquals(ImpliedObject, null) || object.ReferenceEquals(e, null)) return false;
       return ImpliedObject.isEqualTo(e);
     }
 

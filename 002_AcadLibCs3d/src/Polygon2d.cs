@@ -235,9 +235,9 @@ namespace AcadLibCs3d
         }
         public bool IsContain(Polygon2d polygon2)
         {
-            // Quick accept when this bounding box holds the other's box; otherwise every vertex of
-            // the other polygon must be inside or on the border.
-            if (extent.IsContain(polygon2.extent, BORDER_.BORDER_INCLUDE)) return true;
+            // Quick reject when this bounding box does not hold the other's box; otherwise every
+            // vertex of the other polygon must be inside or on the border.
+            if (!extent.IsContain(polygon2.extent, BORDER_.BORDER_INCLUDE)) return false;
 
             foreach (Point2d pt in polygon2.m_pts) if (!this.IsContain(pt)) return false;
             return true;

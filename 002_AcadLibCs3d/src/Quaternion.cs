@@ -167,6 +167,8 @@ namespace AcadLibCs3d
 		/// </summary>
 		static public bool operator ==(Quaternion ImpliedObject, Quaternion q)
 		{
+			if (Object.ReferenceEquals(ImpliedObject, q)) return true;
+			if (Object.ReferenceEquals(ImpliedObject, null) || Object.ReferenceEquals(q, null)) return false;
 			return ImpliedObject.isEqualTo(q);
 		}
 		static public bool operator !=(Quaternion ImpliedObject, Quaternion q)

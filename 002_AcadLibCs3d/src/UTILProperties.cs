@@ -174,7 +174,7 @@ public abstract class UTILProperties {
         RegistryKey regKey = UTILProperties_GetRegKey();
         WriteReg(this, regKey, type, info.FullName);
     }
-    static void GetTypeFields(object obj,Type type,XElement ele) {
+    static void GetTypeFields(object obj,Type type,XElement ele,List<object> path) {
         TypeInfo info = type.GetTypeInfo();
         foreach(PropertyInfo pinfo in info.DeclaredProperties) {
             try {
@@ -224,15 +224,25 @@ public abstract class UTILProperties {
                     else if(value is List<Vector3d>) {
                         val = Common3d.toString(value as List<Vector3d>);
                     }
-                    else {
-                        // Values of other types become a nested element, built by recursing into
-                        // their own properties.
-                        XElement ele2 = new XElement(propName);
-                        GetTypeFields(value, value.GetType(), ele2);
-                        ele.Add(ele2);
+                    else if(value.GetType().IsValueType) {
+                        // Enums, Guids, points and other structs keep their text form.
+                        val = value.ToString();
                     }
-                    // An empty element holding the value is added as well, so a nested object
-                    // gives two elements with the same name.
+                    else {
+                        // Other objects become a nested element, built by recursing into their own
+                        // properties. A control such as Grid is a view of the settings, not part of
+                        // them, and an object already on the path (a back reference) would recurse
+                        // forever; both are skipped.
+                        if(value is Control || path.Exists(o => object.ReferenceEquals(o, value)))
+                            continue;
+                        XElement ele2 = new XElement(propName);
+                        path.Add(value);
+                        GetTypeFields(value, value.GetType(), ele2, path);
+                        path.RemoveAt(path.Count - 1);
+                        ele.Add(ele2);
+                        continue;
+                    }
+                    // Every other value becomes an element holding it in the value attribute.
                     XElement ele3 = new XElement(propName);
                     ele3.SetAttributeValue("value", val);
                     ele.Add(ele3);
@@ -241,7 +251,7 @@ public abstract class UTILProperties {
             catch(Exception) { }
         }
         if(type.BaseType != null) {
-            GetTypeFields(obj, type.BaseType, ele);
+            GetTypeFields(obj, type.BaseType, ele, path);
         }
     }
     /// <summary>
@@ -250,7 +260,7 @@ public abstract class UTILProperties {
     public static XElement GetTypeFields(string name,object obj) {
         XElement aa = new XElement(name);
         Type type = obj.GetType();
-        GetTypeFields(obj,type,aa);
+        GetTypeFields(obj,type,aa,new List<object> { obj });
         return aa;
     }
 }

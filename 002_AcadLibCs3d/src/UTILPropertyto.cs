@@ -118,8 +118,10 @@ namespace AcadLibCs3d
             // show the editor
             _editorService.DropDownControl(editBox);
 
-            // return the value of the TextBox
-            return editBox.Text;
+            // return the value of the TextBox, which is disposed once it is read
+            string text = editBox.Text;
+            editBox.Dispose();
+            return text;
         }
     }
 

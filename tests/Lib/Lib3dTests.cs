@@ -37,6 +37,36 @@ namespace Tests.Lib
             Assert.True(extent.IsContain(P(4, 3), BORDER_.BORDER_INCLUDE));
             Assert.False(extent.IsContain(P(4, 3), BORDER_.BORDER_EXCLUDE));
             Assert.Throws<ExceptionLibCs3d>(() => new Ray2d(P(0, 0), new Vector2d(1, 0)).GetInt(new Ray2d(P(0, 1), new Vector2d(1, 0))));
+            var circle = new Circle2d(P(1, 1), 5);
+            var scale = new Matrix2d();
+            scale[0, 0] = scale[1, 1] = 2;
+            scale[0, 2] = 3;
+            circle.transformBy(scale);
+            CommonUnitTest._Same2d(circle.center, 5, 2);
+            Assert.Equal(10.0, circle.rad, 6);
+        }
+
+        [Fact]
+        public void NonConvexPolygonContainsOnlyWhatLiesInside()
+        {
+            var l = new Polygon2d(new List<Point2d> { P(0, 0), P(10, 0), P(10, 2), P(2, 2), P(2, 10), P(0, 10) });
+            Assert.False(l.IsContain(Square(5, 5, 3)));
+            Assert.True(l.IsContain(Square(0.5, 0.5, 1)));
+        }
+
+        [Fact]
+        public void ReferencesCompareWithNull()
+        {
+            Extent1d e1 = null;
+            Extent2d e2 = null;
+            Quaternion q = null;
+            Assert.True(e1 == null);
+            Assert.True(e2 == null);
+            Assert.True(q == null);
+            Assert.True(new Extent1d() != null);
+            Assert.True(new Extent2d() != null);
+            Assert.False(new Quaternion() == null);
+            Assert.True(new Extent2d(0, 4, 0, 3) == new Extent2d(0, 4, 0, 3));
         }
 
         [Fact]
@@ -177,6 +207,29 @@ namespace Tests.Lib
             CommonUnitTest._Same3d(read.Pt, 4, 5, 6);
             Assert.Equal(new List<double> { 7, 8 }, read.Reals);
             Assert.Equal(new List<uint> { 10, 20 }, read.UInts);
+        }
+
+        public class Node
+        {
+            public string Name { get; set; } = "n";
+            public Node Next { get; set; }
+        }
+
+        [Fact]
+        public void SettingsToXmlKeepsStructTextAndStopsAtBackReferences()
+        {
+            using (var grid = new System.Windows.Forms.PropertyGrid())
+            {
+                var xml = UTILProperties.GetTypeFields("S", new RegSettings { IntVal = 9, Pt = new Point3d(4, 5, 6), Grid = grid });
+                Assert.Equal("4.000000,5.000000,6.000000", Assert.Single(xml.Elements("Pt")).Attribute("value").Value);
+                Assert.Equal("9", xml.Element("IntVal").Attribute("value").Value);
+                Assert.Null(xml.Element("Grid"));
+            }
+            var node = new Node();
+            node.Next = new Node { Name = "m", Next = node };
+            var nodeXml = UTILProperties.GetTypeFields("N", node);
+            Assert.Equal("m", nodeXml.Element("Next").Element("Name").Attribute("value").Value);
+            Assert.Null(nodeXml.Element("Next").Element("Next"));
         }
 
         [Fact]
