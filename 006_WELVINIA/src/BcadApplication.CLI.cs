@@ -45,8 +45,8 @@ unsafe public partial class BcadApplication
         if (Object.ReferenceEquals(obj1, null) || Object.ReferenceEquals(obj2, null))
             return false;
 
-        // Equality follows the document collections, which compare by this application in turn.
-        return (obj1.m_bcadDocuments == obj2.m_bcadDocuments ? true : false);
+        // Equality follows the interface pointer, as the hash does.
+        return (obj1.m_IF == obj2.m_IF ? true : false);
     }
     public static bool operator !=(BcadApplication obj1, BcadApplication obj2)
     {
@@ -65,14 +65,13 @@ unsafe public partial class BcadApplication
             GC.KeepAlive( this );
             return false;
         }
-        bool ret = (m_bcadDocuments == target.m_bcadDocuments);
+        bool ret = (m_IF == target.m_IF);
         GC.KeepAlive( this );
         return ret;
     }
 
     public override int GetHashCode()
     {
-        // Hashes m_IF, while equality compares document collections.
         unchecked { int ret = ((long)m_IF).GetHashCode(); GC.KeepAlive( this ); return ret; }
     }
     #endregion

@@ -29,7 +29,6 @@ unsafe public partial class BcadDocument
         if (Object.ReferenceEquals(obj1, null) || Object.ReferenceEquals(obj2, null))
             return false;
 
-        // Only m_docIF counts, yet GetHashCode mixes in all three pointers.
         return (obj1.m_docIF == obj2.m_docIF ? true : false);
     }
     public static bool operator !=(BcadDocument obj1, BcadDocument obj2)
@@ -55,9 +54,8 @@ unsafe public partial class BcadDocument
     public override int GetHashCode()
     {
         unchecked {
-            // Seed 91, multiplier 7; e.g. hashes 1, 2, 3 give ((92*7)+2)*7+3 = 4525. unchecked
-            // lets it wrap instead of throwing.
-            int Hash = ((long)m_docIF).GetHashCode() + 91; Hash = (Hash * 7) + ((long)m_utilityIF).GetHashCode(); Hash = (Hash * 7) + ((long)m_editorIF).GetHashCode(); GC.KeepAlive( this ); return Hash; }
+            // Only m_docIF, as equality uses only it.
+            int Hash = ((long)m_docIF).GetHashCode() + 91; GC.KeepAlive( this ); return Hash; }
     }
 
     public unsafe BcadDocument(BcadDocumentIF* docIF, BcadUtilityIF* utilityIF, BcadEditorIF* editorIF)

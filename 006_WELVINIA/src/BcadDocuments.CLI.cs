@@ -58,7 +58,7 @@ public partial class BcadDocuments: IEnumerable
         if (Object.ReferenceEquals(obj1, null) || Object.ReferenceEquals(obj2, null))
             return false;
 
-        // Uses BcadApplication's == operator, which compares document collections.
+        // Uses BcadApplication's == operator, which compares interface pointers.
         return (obj1.m_bcadApplication == obj2.m_bcadApplication ? true : false);
     }
     public static bool operator !=(BcadDocuments obj1, BcadDocuments obj2)

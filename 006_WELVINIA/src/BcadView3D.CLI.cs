@@ -32,7 +32,7 @@ unsafe public partial class BcadView3D: BcadView
     }
 
     /// <summary>
-    /// No == is declared here, so this uses BcadView's pointer comparison.
+    /// Negates the == in BcadView3D.IF.cs, which uses BcadView's pointer comparison.
     /// </summary>
     public static bool operator !=(BcadView3D obj1, BcadView3D obj2)
     {

@@ -74,6 +74,18 @@ namespace Tests.App
         }
 
         [Fact]
+        public unsafe void ApplicationsCompareByTheirInterface()
+        {
+            var first = new HostSession().Bcad;
+            var second = new HostSession().Bcad;
+            Assert.False(first == second);
+            Assert.False(first.Documents == second.Documents);
+            var sameIF = new BcadApplication(first.m_IF);
+            Assert.True(first.Equals(sameIF));
+            Assert.Equal(first.GetHashCode(), sameIF.GetHashCode());
+        }
+
+        [Fact]
         public void AddedDocumentBecomesActive()
         {
             var session = new HostSession();
