@@ -17,10 +17,10 @@ namespace AcadLibCsUtil
             //オプションとファイル名       
             List<string> strs = new List<string>();
             // Arguments starting with '/' are options; any other argument becomes the file name,
-            // and the last one wins. An empty argument throws on str[0].
+            // and the last one wins, an empty one included.
             foreach (string str in m_args)
             {
-                if (str[0] == '/')
+                if (str.Length > 0 && str[0] == '/')
                 {
                     strs.Add(str);
                 }

@@ -448,10 +448,11 @@ namespace AcadLibCsUtil
 
         public override void Read(string rec, ref int iStart)
         {
-            string str = rec.Substring(iStart, m_size);
-            // Keeps the raw slice, padding included. It is not trimmed.
+            // The width is in bytes, as str pads it, so the slice is the leading characters that
+            // fill m_size bytes. Keeps the raw slice, padding included. It is not trimmed.
+            string str = UTIL.GetByteSubstr(rec.Substring(iStart), m_size);
             this.m_value = str;
-            iStart += m_size;
+            iStart += str.Length;
         }
         protected string m_value;
 

@@ -115,18 +115,19 @@ namespace AcadLibCsUtil
             // プログラムを起動、見えるようにする
             System.Diagnostics.Process p;
             p = System.Diagnostics.Process.Start(
-                new System.Diagnostics.ProcessStartInfo() { WorkingDirectory = currentDirectory , FileName = cmdName, UseShellExecute = true, Arguments = arg, CreateNoWindow = !bWindow });
+                new System.Diagnostics.ProcessStartInfo() { WorkingDirectory = currentDirectory , FileName = cmdName, UseShellExecute = true, Arguments = arg, CreateNoWindow = !bWindow, WindowStyle = bWindow ? System.Diagnostics.ProcessWindowStyle.Normal : System.Diagnostics.ProcessWindowStyle.Hidden });
             // Waiting blocks the calling thread until the started program exits; when no window is
-            // asked for, CreateNoWindow is set.
+            // asked for, the window is hidden, since the shell ignores CreateNoWindow.
             if (bWait)
             {
                 p.WaitForExit();
             }
+            p?.Dispose();
         }
 
         public static void OpenFileByDefaultApplication(string fileName)
         {
-            System.Diagnostics.Process.Start(fileName);
+            System.Diagnostics.Process.Start(fileName)?.Dispose();
         }
 
         public static void OpenFileByNotepad(string fileName)

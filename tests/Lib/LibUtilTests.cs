@@ -101,6 +101,12 @@ namespace Tests.Lib
             Assert.Equal("abc", back.S.value.TrimEnd());
             Assert.Equal(42, back.I.value);
             Assert.Equal(3.14, back.R.value, 6);
+            rec.S.value = "\u3042\u3044";
+            var wide = new Rec();
+            wide.Parse(rec.getStr());
+            Assert.Equal("\u3042\u3044  ", wide.S.value);
+            Assert.Equal(42, wide.I.value);
+            Assert.Equal(3.14, wide.R.value, 6);
         }
 
         [Fact]
