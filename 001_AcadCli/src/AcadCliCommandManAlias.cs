@@ -112,8 +112,10 @@ namespace AcadCli
 		#region Implementation
 		private void ExecuteSub()
 		{
-			var dlg = new DlgAlias(this);
-			dlg.ShowDialog();
+			using (var dlg = new DlgAlias(this))
+			{
+				dlg.ShowDialog();
+			}
 		}
 		#endregion
 

@@ -1195,14 +1195,11 @@ namespace AcadCli
 
                 {
                     bool exceptionThrown = false;
-                    // This branch asks for "parameter" on an entity whose aggregate is
-                    // "enumerationvalues". The call throws either way, so the assertion still
-                    // holds.
                     try
                     {
                         //違う型で処理しようとすれば
                         //フラグが建つことの確認
-                        enumPropHas.Attributes.AttributeAsInt("parameter");
+                        enumPropHas.Attributes.AttributeAsInt("enumerationvalues");
                     }
                     catch (Exception e)
                     {
