@@ -1394,33 +1394,32 @@ internal partial class Module1
 		{
 			return null;
 		}
-		uint num = (uint)(*(ushort*)psz);
-		char* ptr = null;
-		if (num != 0U)
+		uint ch = *(ushort*)psz;
+		char* lastDot = null;
+		if (ch != 0U)
 		{
 			do
 			{
-				uint num2 = num;
-				if (num2 != 46U)
+				if (ch != '.')
 				{
 					// A backslash forgets any dot seen so far, so dots in directory names never
 					// count as an extension.
-					if (num2 == 92U)
+					if (ch == '\\')
 					{
-						ptr = null;
+						lastDot = null;
 					}
 				}
 				else
 				{
-					ptr = psz;
+					lastDot = psz;
 				}
 				// CharNextW is used instead of ++ so the walk steps over whole characters.
 				psz = CharNextW(psz);
-				num = (uint)(*(ushort*)psz);
-			}while (num != 0U);
-			if (ptr != null)
+				ch = *(ushort*)psz;
+			}while (ch != 0U);
+			if (lastDot != null)
 			{
-				return ptr;
+				return lastDot;
 			}
 		}
 		return psz;
@@ -1451,8 +1450,8 @@ internal partial class Module1
 			do
 			{
 				ptr3 = CharNextW(ptr2);
-				uint num = (uint)(*(ushort*)ptr2);
-				if (num == 92U || num == 47U || num == 58U)
+				uint ch = *(ushort*)ptr2;
+				if (ch == '\\' || ch == '/' || ch == ':')
 				{
 					ptr = ptr3;
 				}
@@ -1518,26 +1517,26 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int EnterCriticalSectionChecked(ATL.CComCriticalSection* b)
 	{
-		uint num2;
-		int num = 0;
-		uint num3;
+		uint code;
+		int hr = 0;
+		uint lastError;
 		if (Module1.qgq((_RTL_CRITICAL_SECTION*)b, 0U, 0U) == 0)
 		{
-			num3 = GetLastError();
-			if ((int)num3 <= 0)
+			lastError = GetLastError();
+			if ((int)lastError <= 0)
 			{
-				num2 = num3;
+				code = lastError;
 			}
 			else
 			{
 				// A positive Win32 code keeps only its low 16 bits, ORed with 0x80070000 (the
 				// HRESULT_FROM_WIN32 form). For example, 5 becomes 0x80070005. Values that are
 				// zero or negative as int are passed through unchanged.
-				num2 = (num3 & 65535U | 2147942400U);
+				code = (lastError & 65535U | 2147942400U);
 			}
-			num = (int)num2;
+			hr = (int)code;
 		}
-		return num;
+		return hr;
 	}
 
 	internal unsafe static void ReleaseAtlHandle(ATL.apd* b)
@@ -1579,17 +1578,17 @@ internal partial class Module1
 	/// </summary>
 	internal static int GetLastWin32ErrorHResult()
 	{
-		uint num = GetLastError();
-		uint num2;
-		if ((int)num <= 0)
+		uint lastError = GetLastError();
+		uint code;
+		if ((int)lastError <= 0)
 		{
-			num2 = num;
+			code = lastError;
 		}
 		else
 		{
-			num2 = (num & 65535U | 2147942400U);
+			code = (lastError & 65535U | 2147942400U);
 		}
-		return (int)num2;
+		return (int)code;
 	}
 
 	/// <summary>
@@ -1599,17 +1598,17 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* AllocateTaskMemory(uint nCount, uint nSize)
 	{
-		ulong num = (ulong)nCount * (ulong)nSize;
-		uint num2;
-		if (num <= 4294967295UL)
+		ulong bytes = (ulong)nCount * (ulong)nSize;
+		uint byteCount;
+		if (bytes <= uint.MaxValue)
 		{
-			num2 = (uint)num;
+			byteCount = (uint)bytes;
 		}
 		else
 		{
 			return null;
 		}
-		return CoTaskMemAlloc(num2);
+		return CoTaskMemAlloc(byteCount);
 	}
 
 	/// <summary>
@@ -1618,16 +1617,16 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* ReallocateTaskMemory(void* pvMemory, uint nCount, uint nSize)
 	{
-		ulong num = (ulong)nCount * (ulong)nSize;
-		uint num2;
-		if (num <= 4294967295UL)
+		ulong bytes = (ulong)nCount * (ulong)nSize;
+		uint byteCount;
+		if (bytes <= uint.MaxValue)
 		{
-			num2 = (uint)num;
+			byteCount = (uint)bytes;
 		}
 		else
 		{
 			return null;
 		}
-		return CoTaskMemRealloc(pvMemory, num2);
+		return CoTaskMemRealloc(pvMemory, byteCount);
 	}
 }

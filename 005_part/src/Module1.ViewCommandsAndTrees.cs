@@ -1097,7 +1097,7 @@ internal static partial class Module1
 		// The raw 40-byte block is allocated before construction, so it must be freed if lgv
 		// throws.
 		ACAD_CORE.AcadCoreAuxIfcElement* ptr = (ACAD_CORE.AcadCoreAuxIfcElement*)Module1.@new(40UL);
-		bool flag = false;
+		bool constructed = false;
 		ACAD_CORE.AcadCoreAuxIfcElement* result;
 		try
 		{
@@ -1112,11 +1112,11 @@ internal static partial class Module1
 			// This flag is set only after lgv returns normally. An exception leaves it false, so
 			// the finally block returns the 40 bytes with the sized delete. If allocation gave
 			// null, the same finally passes null to delete.
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete(ptr, 40UL);
 			}
