@@ -1,19 +1,19 @@
 internal partial class Module1
 {
-	internal unsafe static void ReleaseFindByProperty(ACAD_DLG.DlgFindByProperty* b)
+	internal unsafe static void ReleaseFindByProperty(ACAD_DLG.DlgFindByProperty* self)
 	{
-		Module1.naz(b);
+		Module1.naz(self);
 	}
 
-	internal unsafe static void ResetFindByProperty2(ACAD_DLG.DlgFindByProperty* b)
-	{
-	}
-
-	internal unsafe static void InitFindByProperty(ACAD_DLG.DlgFindByProperty* b)
+	internal unsafe static void ResetFindByProperty2(ACAD_DLG.DlgFindByProperty* self)
 	{
 	}
 
-	internal unsafe static void DisposeFindByProperty(ACAD_DLG.DlgFindByProperty* b)
+	internal unsafe static void InitFindByProperty(ACAD_DLG.DlgFindByProperty* self)
+	{
+	}
+
+	internal unsafe static void DisposeFindByProperty(ACAD_DLG.DlgFindByProperty* self)
 	{
 	}
 
@@ -22,14 +22,14 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetFindGroupMessageMap(ACAD_DLG.DlgFindGroup* b)
+	internal unsafe static AFX_MSGMAP* GetFindGroupMessageMap(ACAD_DLG.DlgFindGroup* self)
 	{
 		return Module1.nbu();
 	}
 
-	internal unsafe static void DestroyFindGroupList(NativeLayouts.NativeBlock24_105* b)
+	internal unsafe static void DestroyFindGroupList(NativeLayouts.NativeBlock24_105* self)
 	{
-		Module1.ncf(b);
+		Module1.ncf(self);
 	}
 
 	internal unsafe static void DestroyFindBaseRange(ACAD_DLG.DlgAcadFindBase** _First, ACAD_DLG.DlgAcadFindBase** _Last, NativeLayouts.aik* _Al)
@@ -40,7 +40,7 @@ internal partial class Module1
 	/// The maximum equals the largest count of 8-byte elements whose byte size fits in 64 bits. It
 	/// must stay in step with the check in the matching allocator.
 	/// </summary>
-	internal unsafe static ulong GetFindGroupMaxSize(NativeLayouts.NativeBlock24_105* b)
+	internal unsafe static ulong GetFindGroupMaxSize(NativeLayouts.NativeBlock24_105* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
@@ -51,7 +51,7 @@ internal partial class Module1
 	/// zero-byte block. Blocks of 4096 bytes or more take the large-block path; smaller ones use
 	/// the plain new path.
 	/// </summary>
-	internal unsafe static ACAD_DLG.DlgAcadFindBase** AllocateFindBaseArray(NativeLayouts.aik* b, ulong _Count)
+	internal unsafe static ACAD_DLG.DlgAcadFindBase** AllocateFindBaseArray(NativeLayouts.aik* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -79,19 +79,19 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetHeadersMessageMap(ACAD_DLG.DlgAcadHeaders* b)
+	internal unsafe static AFX_MSGMAP* GetHeadersMessageMap(ACAD_DLG.DlgAcadHeaders* self)
 	{
 		return Module1.ncw();
 	}
 
-	internal unsafe static void CloseHeadersDialog(ACAD_DLG.DlgAcadHeaders* b)
+	internal unsafe static void CloseHeadersDialog(ACAD_DLG.DlgAcadHeaders* self)
 	{
-		Module1.qte((CDialog*)b);
+		Module1.qte((CDialog*)self);
 	}
 
-	internal unsafe static void ReleaseHeadersList(NativeLayouts.FixedBlock20* b)
+	internal unsafe static void ReleaseHeadersList(NativeLayouts.FixedBlock20* self)
 	{
-		Module1.ndg(b);
+		Module1.ndg(self);
 	}
 
 	internal unsafe static CRuntimeClass* GetHeadersRuntimeClass()
@@ -99,50 +99,50 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetHyperLinkMessageMap(ACAD_DLG.DlgAcadHyperLink* b)
+	internal unsafe static AFX_MSGMAP* GetHyperLinkMessageMap(ACAD_DLG.DlgAcadHyperLink* self)
 	{
 		return Module1.ndk();
 	}
 
-	internal unsafe static void ClearHyperLinkEntries(ACAD_DLG.DlgAcadHyperLink* b)
+	internal unsafe static void ClearHyperLinkEntries(ACAD_DLG.DlgAcadHyperLink* self)
 	{
-		Module1.nef(b);
+		Module1.nef(self);
 	}
 
-	internal unsafe static void ReleaseHyperLinkList(NativeLayouts.Record16Part12* b)
+	internal unsafe static void ReleaseHyperLinkList(NativeLayouts.Record16Part12* self)
 	{
-		Module1.ReleaseHyperLinkVector((NativeLayouts.Native16Record029*)b);
+		Module1.ReleaseHyperLinkVector((NativeLayouts.Native16Record029*)self);
 	}
 
-	internal unsafe static void UpdateHyperLinkCommon(ACAD_DLG.DlgAcadHyperLink* b)
+	internal unsafe static void UpdateHyperLinkCommon(ACAD_DLG.DlgAcadHyperLink* self)
 	{
-		Module1.quv((DLG.DlgCommon*)b);
+		Module1.quv((DLG.DlgCommon*)self);
 	}
 
-	internal unsafe static void OnHyperLinkInit(ACAD_DLG.DlgAcadHyperLink* b)
+	internal unsafe static void OnHyperLinkInit(ACAD_DLG.DlgAcadHyperLink* self)
 	{
 	}
 
-	internal unsafe static void ReleaseHyperLinkVector(NativeLayouts.Native16Record029* b)
+	internal unsafe static void ReleaseHyperLinkVector(NativeLayouts.Native16Record029* self)
 	{
-		Module1.neu((NativeLayouts.NativeBlock76*)b, (NativeLayouts.ajf*)b);
+		Module1.neu((NativeLayouts.NativeBlock76*)self, (NativeLayouts.ajf*)self);
 	}
 
-	internal unsafe static void DestroyHyperLinkNodes(NativeLayouts.NativeBlock24_106* b)
+	internal unsafe static void DestroyHyperLinkNodes(NativeLayouts.NativeBlock24_106* self)
 	{
-		Module1.nep(b);
+		Module1.nep(self);
 	}
 
-	internal unsafe static void ResetHyperLinkVector(NativeLayouts.Native16Record029* b)
+	internal unsafe static void ResetHyperLinkVector(NativeLayouts.Native16Record029* self)
 	{
-		*(long*)b = Module1.nez((NativeLayouts.ajf*)b);
+		*(long*)self = Module1.nez((NativeLayouts.ajf*)self);
 	}
 
 	/// <summary>
 	/// Same scheme as AllocateFindBaseArray with 64-byte elements. 288230376151711743 = 2^58 - 1 is
 	/// UInt64.MaxValue / 64.
 	/// </summary>
-	internal unsafe static NativeLayouts.Native64Record127* AllocateHyperLinkNodes(NativeLayouts.ajf* b, ulong _Count)
+	internal unsafe static NativeLayouts.Native64Record127* AllocateHyperLinkNodes(NativeLayouts.ajf* self, ulong _Count)
 	{
 		if (_Count > 288230376151711743UL)
 		{
@@ -168,7 +168,7 @@ internal partial class Module1
 	/// <summary>
 	/// Equals the 24-byte element bound used by AllocateHyperLinkEntries.
 	/// </summary>
-	internal unsafe static ulong GetHyperLinkNodeMaxSize(NativeLayouts.NativeBlock24_106* b)
+	internal unsafe static ulong GetHyperLinkNodeMaxSize(NativeLayouts.NativeBlock24_106* self)
 	{
 		return (ulong)768614336404564650UL;
 	}
@@ -177,7 +177,7 @@ internal partial class Module1
 	/// 24-byte elements. 768614336404564650 = UInt64.MaxValue / 24 (rounded down), so 24 * _Count
 	/// still fits.
 	/// </summary>
-	internal unsafe static ACAD_DLG.DlgAcadHyperLink.HyperLink* AllocateHyperLinkEntries(NativeLayouts.ajg* b, ulong _Count)
+	internal unsafe static ACAD_DLG.DlgAcadHyperLink.HyperLink* AllocateHyperLinkEntries(NativeLayouts.ajg* self, ulong _Count)
 	{
 		if (_Count > 768614336404564650UL)
 		{
@@ -200,12 +200,12 @@ internal partial class Module1
 		return (ACAD_DLG.DlgAcadHyperLink.HyperLink*)result;
 	}
 
-	internal unsafe static void ReleaseHyperLinkEntryList(NativeLayouts.NativeBlock34* b)
+	internal unsafe static void ReleaseHyperLinkEntryList(NativeLayouts.NativeBlock34* self)
 	{
-		Module1.nfx((NativeLayouts.ajo*)b);
+		Module1.nfx((NativeLayouts.ajo*)self);
 	}
 
-	internal unsafe static ulong GetHyperLinkVectorMaxSize(NativeLayouts.Native16Record029* b)
+	internal unsafe static ulong GetHyperLinkVectorMaxSize(NativeLayouts.Native16Record029* self)
 	{
 		return (ulong)(288230376151711743UL);
 	}
@@ -215,7 +215,7 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetHyperLinkAddMessageMap(ACAD_DLG.DlgAcadHyperLinkAdd* b)
+	internal unsafe static AFX_MSGMAP* GetHyperLinkAddMessageMap(ACAD_DLG.DlgAcadHyperLinkAdd* self)
 	{
 		return Module1.ngk();
 	}
@@ -230,17 +230,17 @@ internal partial class Module1
 		return Module1.nmp();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetIfcExploreMessageMap(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static AFX_MSGMAP* GetIfcExploreMessageMap(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
 		return Module1.ngz();
 	}
 
-	internal unsafe static void ReleaseIfcNodeList(NativeLayouts.Record16Part23* b)
+	internal unsafe static void ReleaseIfcNodeList(NativeLayouts.Record16Part23* self)
 	{
-		Module1.ReleaseIfcNodeVector((NativeLayouts.Native16Record045*)b);
+		Module1.ReleaseIfcNodeVector((NativeLayouts.Native16Record045*)self);
 	}
 
-	internal unsafe static void SetIfcExploreText(ACAD_DLG.DlgAcadIFCExplore* b, char* text)
+	internal unsafe static void SetIfcExploreText(ACAD_DLG.DlgAcadIFCExplore* self, char* text)
 	{
 	}
 
@@ -248,87 +248,87 @@ internal partial class Module1
 	/// Marshalled as a one-byte bool. It currently always reports false.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal unsafe static bool IsIfcExploreEnabled(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static bool IsIfcExploreEnabled(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
 		return false;
 	}
 
-	internal unsafe static void OnIfcExploreInit(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static void OnIfcExploreInit(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
 	}
 
-	internal unsafe static void DisableIfcExplore(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static void DisableIfcExplore(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
-		Module1.nhy(b, false);
+		Module1.nhy(self, false);
 	}
 
-	internal unsafe static void EnableIfcExplore(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static void EnableIfcExplore(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
-		Module1.nhy(b, true);
+		Module1.nhy(self, true);
 	}
 
-	internal unsafe static void RefreshIfcExploreTree(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static void RefreshIfcExploreTree(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
 		Module1.nrg();
 	}
 
-	internal unsafe static void RefreshIfcExploreView(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static void RefreshIfcExploreView(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
 		Module1.nrf();
 	}
 
-	internal unsafe static void ReleaseIfcExploreItems(ACAD_DLG.DlgAcadIFCExplore* b)
+	internal unsafe static void ReleaseIfcExploreItems(ACAD_DLG.DlgAcadIFCExplore* self)
 	{
-		Module1.nij(b);
+		Module1.nij(self);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetIfcExploreSelectMessageMap(ACAD_DLG.DlgAcadIFCExploreSelect* b)
+	internal unsafe static AFX_MSGMAP* GetIfcExploreSelectMessageMap(ACAD_DLG.DlgAcadIFCExploreSelect* self)
 	{
 		return Module1.nio();
 	}
 
-	internal unsafe static void CloseIfcExploreSelect(ACAD_DLG.DlgAcadIFCExploreSelect* b)
+	internal unsafe static void CloseIfcExploreSelect(ACAD_DLG.DlgAcadIFCExploreSelect* self)
 	{
-		Module1.quq((CDialog*)b, 1);
+		Module1.quq((CDialog*)self, 1);
 	}
 
-	internal unsafe static void OnIfcExploreSelectContext(ACAD_DLG.DlgAcadIFCExploreSelect* b, CWnd* pWnd, CPoint ptMousePos)
+	internal unsafe static void OnIfcExploreSelectContext(ACAD_DLG.DlgAcadIFCExploreSelect* self, CWnd* pWnd, CPoint ptMousePos)
 	{
-		Module1.qua((CWnd*)b);
+		Module1.qua((CWnd*)self);
 	}
 
-	internal unsafe static void ReleaseIfcSelectList(NativeLayouts.ajy* b)
+	internal unsafe static void ReleaseIfcSelectList(NativeLayouts.ajy* self)
 	{
-		Module1.njc(b);
+		Module1.njc(self);
 	}
 
-	internal unsafe static void ReleaseIfcNodeVector(NativeLayouts.Native16Record045* b)
+	internal unsafe static void ReleaseIfcNodeVector(NativeLayouts.Native16Record045* self)
 	{
-		Module1.njp((NativeLayouts.NativeBlock92*)b, (NativeLayouts.akg*)b);
+		Module1.njp((NativeLayouts.NativeBlock92*)self, (NativeLayouts.akg*)self);
 	}
 
-	internal unsafe static void ReleaseIfcItemList(NativeLayouts.akb* b)
+	internal unsafe static void ReleaseIfcItemList(NativeLayouts.akb* self)
 	{
-		Module1.njf(b);
+		Module1.njf(self);
 	}
 
-	internal unsafe static void ReleaseIfcItemVector(NativeLayouts.ajw* b)
+	internal unsafe static void ReleaseIfcItemVector(NativeLayouts.ajw* self)
 	{
-		Module1.njg(b);
+		Module1.njg(self);
 	}
 
 	/// <summary>
 	/// Only the node pointer is stored. _Plist is accepted but not recorded.
 	/// </summary>
-	internal unsafe static NativeLayouts.NativeBlock66* InitIfcListIterator(NativeLayouts.NativeBlock66* b, NativeLayouts.NativeBlock9* _Pnode, NativeLayouts.NativeBlock92* _Plist)
+	internal unsafe static NativeLayouts.NativeBlock66* InitIfcListIterator(NativeLayouts.NativeBlock66* self, NativeLayouts.NativeBlock9* _Pnode, NativeLayouts.NativeBlock92* _Plist)
 	{
-		*(long*)b = (long)_Pnode;
-		return b;
+		*(long*)self = (long)_Pnode;
+		return self;
 	}
 
-	internal unsafe static NativeLayouts.akg* GetIfcNodeBase(NativeLayouts.Native16Record045* b)
+	internal unsafe static NativeLayouts.akg* GetIfcNodeBase(NativeLayouts.Native16Record045* self)
 	{
-		return (NativeLayouts.akg*)b;
+		return (NativeLayouts.akg*)self;
 	}
 
 	internal unsafe static void DestroyPropertyGridRange(CMFCPropertyGridProperty** _First, CMFCPropertyGridProperty** _Last, NativeLayouts.aki* _Al)
@@ -343,22 +343,22 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void ReleaseNodeMapList(NativeLayouts.NativeBlock28* b)
+	internal unsafe static void ReleaseNodeMapList(NativeLayouts.NativeBlock28* self)
 	{
-		Module1.nka((NativeLayouts.akn*)b);
+		Module1.nka((NativeLayouts.akn*)self);
 	}
 
-	internal unsafe static void ReleaseNodeMapTree(NativeLayouts.NativeBlock47* b)
+	internal unsafe static void ReleaseNodeMapTree(NativeLayouts.NativeBlock47* self)
 	{
-		Module1.nka((NativeLayouts.akn*)b);
+		Module1.nka((NativeLayouts.akn*)self);
 	}
 
-	internal unsafe static ulong GetIfcNodeMaxSize(NativeLayouts.Native16Record045* b)
+	internal unsafe static ulong GetIfcNodeMaxSize(NativeLayouts.Native16Record045* self)
 	{
 		return (ulong)384307168202282325UL;
 	}
 
-	internal unsafe static ulong GetIfcSelectMaxSize(NativeLayouts.ajy* b)
+	internal unsafe static ulong GetIfcSelectMaxSize(NativeLayouts.ajy* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
@@ -367,7 +367,7 @@ internal partial class Module1
 	/// 48-byte elements. 384307168202282325 = UInt64.MaxValue / 48, which is also the
 	/// GetIfcNodeMaxSize value.
 	/// </summary>
-	internal unsafe static NativeLayouts.NativeBlock9* AllocateIfcListNodes(NativeLayouts.akg* b, ulong _Count)
+	internal unsafe static NativeLayouts.NativeBlock9* AllocateIfcListNodes(NativeLayouts.akg* self, ulong _Count)
 	{
 		if (_Count > 384307168202282325UL)
 		{
@@ -390,17 +390,17 @@ internal partial class Module1
 		return (NativeLayouts.NativeBlock9*)result;
 	}
 
-	internal unsafe static ulong GetIfcItemListMaxSize(NativeLayouts.akb* b)
+	internal unsafe static ulong GetIfcItemListMaxSize(NativeLayouts.akb* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ulong GetIfcItemVectorMaxSize(NativeLayouts.ajw* b)
+	internal unsafe static ulong GetIfcItemVectorMaxSize(NativeLayouts.ajw* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static CMFCPropertyGridProperty** AllocatePropertyGridArray(NativeLayouts.aki* b, ulong _Count)
+	internal unsafe static CMFCPropertyGridProperty** AllocatePropertyGridArray(NativeLayouts.aki* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -423,7 +423,7 @@ internal partial class Module1
 		return (CMFCPropertyGridProperty**)result;
 	}
 
-	internal unsafe static PSET.PropertySet** AllocatePropertySetArray(NativeLayouts.akj* b, ulong _Count)
+	internal unsafe static PSET.PropertySet** AllocatePropertySetArray(NativeLayouts.akj* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -446,7 +446,7 @@ internal partial class Module1
 		return (PSET.PropertySet**)result;
 	}
 
-	internal unsafe static NativeLayouts.NativeBlock8_081* AllocateNodeArray(NativeLayouts.akh* b, ulong _Count)
+	internal unsafe static NativeLayouts.NativeBlock8_081* AllocateNodeArray(NativeLayouts.akh* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -469,12 +469,12 @@ internal partial class Module1
 		return (NativeLayouts.NativeBlock8_081*)result;
 	}
 
-	internal unsafe static NativeLayouts.NativeBlock9* InsertIfcNode(NativeLayouts.Native16Record045* b, NativeLayouts.NativeBlock16_080* e)
+	internal unsafe static NativeLayouts.NativeBlock9* InsertIfcNode(NativeLayouts.Native16Record045* self, NativeLayouts.NativeBlock16_080* entry)
 	{
-		// The first 8 bytes of b are passed as the position argument, so b must be laid out with
+		// The first 8 bytes of self are passed as the position argument, so self must be laid out with
 		// that value at offset 0.
-		long h = *(long*)b;
-		return Module1.nlq((NativeLayouts.akg*)b, h, e);
+		long head = *(long*)self;
+		return Module1.nlq((NativeLayouts.akg*)self, head, entry);
 	}
 
 	internal unsafe static CRuntimeClass* GetQuantityRuntimeClass()
@@ -482,23 +482,23 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetQuantityMessageMap(ACAD_DLG.DlgAcadQuantity* b)
+	internal unsafe static AFX_MSGMAP* GetQuantityMessageMap(ACAD_DLG.DlgAcadQuantity* self)
 	{
 		return Module1.nmd();
 	}
 
-	internal unsafe static int GetQuantityWindowId(ACAD_DLG.DlgAcadQuantity* b)
+	internal unsafe static int GetQuantityWindowId(ACAD_DLG.DlgAcadQuantity* self)
 	{
-		return Module1.qtx((CWnd*)b);
+		return Module1.qtx((CWnd*)self);
 	}
 
-	internal unsafe static void OnQuantityInit(ACAD_DLG.DlgAcadQuantity* b)
+	internal unsafe static void OnQuantityInit(ACAD_DLG.DlgAcadQuantity* self)
 	{
 	}
 
-	internal unsafe static void RefreshQuantity(ACAD_DLG.DlgAcadQuantity* b)
+	internal unsafe static void RefreshQuantity(ACAD_DLG.DlgAcadQuantity* self)
 	{
-		Module1.nmi(b);
+		Module1.nmi(self);
 	}
 
 	internal unsafe static CRuntimeClass* GetQuantityDocRuntimeClass()
@@ -506,28 +506,28 @@ internal partial class Module1
 		return Module1.qwy();
 	}
 
-	internal unsafe static void ExchangeResizeableData(ACAD_DLG.DlgAcadResizeableA* b, CDataExchange* pDX)
+	internal unsafe static void ExchangeResizeableData(ACAD_DLG.DlgAcadResizeableA* self, CDataExchange* pDX)
 	{
 	}
 
 	/// <summary>
 	/// Returning 1 means the dialog takes the default focus handling.
 	/// </summary>
-	internal unsafe static int OnResizeableInitDialog(ACAD_DLG.DlgAcadResizeableA* b)
+	internal unsafe static int OnResizeableInitDialog(ACAD_DLG.DlgAcadResizeableA* self)
 	{
-		Module1.qwo((DLG.ResizeDialog*)b);
+		Module1.qwo((DLG.ResizeDialog*)self);
 		return 1;
 	}
 
-	internal unsafe static int PreTranslateResizeable(ACAD_DLG.DlgAcadResizeableA* b, tagMSG* pMsg)
+	internal unsafe static int PreTranslateResizeable(ACAD_DLG.DlgAcadResizeableA* self, tagMSG* pMsg)
 	{
-		return Module1.qsw((DLG.DlgCommon*)b, pMsg);
+		return Module1.qsw((DLG.DlgCommon*)self, pMsg);
 	}
 
-	internal unsafe static void ReleaseResizeableList(NativeLayouts.Native8Record023* b)
+	internal unsafe static void ReleaseResizeableList(NativeLayouts.Native8Record023* self)
 	{
 		// The stored value is checked first so that an empty (zero) list skips the release call.
-		ulong pointer = (ulong)(*(long*)b);
+		ulong pointer = (ulong)(*(long*)self);
 		if (pointer != 0UL)
 		{
 			Module1.njg(pointer);
@@ -539,7 +539,7 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSelectTypeMessageMap(ACAD_DLG.DlgAcadSelectType* b)
+	internal unsafe static AFX_MSGMAP* GetSelectTypeMessageMap(ACAD_DLG.DlgAcadSelectType* self)
 	{
 		return Module1.nng();
 	}
@@ -549,7 +549,7 @@ internal partial class Module1
 		return Module1.mrl();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSimpleListMessageMap(ACAD_DLG.DlgAcadSimpleListImp* b)
+	internal unsafe static AFX_MSGMAP* GetSimpleListMessageMap(ACAD_DLG.DlgAcadSimpleListImp* self)
 	{
 		return Module1.nnv();
 	}
@@ -580,7 +580,7 @@ internal partial class Module1
 		return Module1.qxp();
 	}
 
-	internal unsafe static AFX_MSGMAP* GetFindImpMessageMap(ACAD_DLG.DlgFindImp* b)
+	internal unsafe static AFX_MSGMAP* GetFindImpMessageMap(ACAD_DLG.DlgFindImp* self)
 	{
 		return Module1.npd();
 	}
@@ -617,21 +617,21 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void ReleaseCoreHandleList(NativeLayouts.ale* b)
+	internal unsafe static void ReleaseCoreHandleList(NativeLayouts.ale* self)
 	{
-		ulong pointer = (ulong)(*(long*)b);
+		ulong pointer = (ulong)(*(long*)self);
 		if (pointer != 0UL)
 		{
 			Module1.llg(pointer);
 		}
 	}
 
-	internal unsafe static ulong GetXmlNodeMaxSize(NativeLayouts.NativeBlock24_130* b)
+	internal unsafe static ulong GetXmlNodeMaxSize(NativeLayouts.NativeBlock24_130* self)
 	{
 		return (ulong)329406144173384850UL;
 	}
 
-	internal unsafe static ulong GetNodeListMaxSize(NativeLayouts.NativeBlock24_108* b)
+	internal unsafe static ulong GetNodeListMaxSize(NativeLayouts.NativeBlock24_108* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
@@ -639,7 +639,7 @@ internal partial class Module1
 	/// <summary>
 	/// 56-byte elements. 329406144173384850 = UInt64.MaxValue / 56, matching GetXmlNodeMaxSize.
 	/// </summary>
-	internal unsafe static ACAD_XML.XmlTreeNode* AllocateXmlTreeNodes(NativeLayouts.yi* b, ulong _Count)
+	internal unsafe static ACAD_XML.XmlTreeNode* AllocateXmlTreeNodes(NativeLayouts.yi* self, ulong _Count)
 	{
 		if (_Count > 329406144173384850UL)
 		{
@@ -662,7 +662,7 @@ internal partial class Module1
 		return (ACAD_XML.XmlTreeNode*)result;
 	}
 
-	internal unsafe static ACAD_MV.AcadMVDoc** AllocateMVDocArray(NativeLayouts.jc* b, ulong _Count)
+	internal unsafe static ACAD_MV.AcadMVDoc** AllocateMVDocArray(NativeLayouts.jc* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -685,19 +685,19 @@ internal partial class Module1
 		return (ACAD_MV.AcadMVDoc**)result;
 	}
 
-	internal unsafe static void ReleaseTreeNodeList(NativeLayouts.Record16Part24* b)
+	internal unsafe static void ReleaseTreeNodeList(NativeLayouts.Record16Part24* self)
 	{
-		Module1.ReleaseTreeNodeVector((NativeLayouts.Native16Record030*)b);
+		Module1.ReleaseTreeNodeVector((NativeLayouts.Native16Record030*)self);
 	}
 
-	internal unsafe static void ReleaseTreeNodeBuffer(NativeLayouts.Record16Part34* b)
+	internal unsafe static void ReleaseTreeNodeBuffer(NativeLayouts.Record16Part34* self)
 	{
-		Module1.qey((ATL.ay*)b);
+		Module1.qey((ATL.ay*)self);
 	}
 
-	internal unsafe static void ReleaseTreeNodeBlock(NativeLayouts.Record16Part36* b)
+	internal unsafe static void ReleaseTreeNodeBlock(NativeLayouts.Record16Part36* self)
 	{
-		Module1.qey((ATL.ay*)b);
+		Module1.qey((ATL.ay*)self);
 	}
 
 	internal static void InitTreeNodeModule()
@@ -705,29 +705,29 @@ internal partial class Module1
 		Module1.nth();
 	}
 
-	internal unsafe static void ReleaseTreeViewList(NativeLayouts.NativeBlock24_117* b)
+	internal unsafe static void ReleaseTreeViewList(NativeLayouts.NativeBlock24_117* self)
 	{
-		Module1.ntq(b);
+		Module1.ntq(self);
 	}
 
-	internal unsafe static void ReleaseTreeViewBuffer(NativeLayouts.NativeBlock24_126* b)
+	internal unsafe static void ReleaseTreeViewBuffer(NativeLayouts.NativeBlock24_126* self)
 	{
-		Module1.ntr(b);
+		Module1.ntr(self);
 	}
 
-	internal unsafe static void ReleaseTreeViewBlock(NativeLayouts.NativeBlock24_127* b)
+	internal unsafe static void ReleaseTreeViewBlock(NativeLayouts.NativeBlock24_127* self)
 	{
-		Module1.nts(b);
+		Module1.nts(self);
 	}
 
-	internal unsafe static void ReleaseTreeNodeVector(NativeLayouts.Native16Record030* b)
+	internal unsafe static void ReleaseTreeNodeVector(NativeLayouts.Native16Record030* self)
 	{
-		Module1.nug((NativeLayouts.NativeBlock77*)b, (NativeLayouts.alx*)b);
+		Module1.nug((NativeLayouts.NativeBlock77*)self, (NativeLayouts.alx*)self);
 	}
 
-	internal unsafe static void ResetTreeNodeVector(NativeLayouts.Native16Record030* b)
+	internal unsafe static void ResetTreeNodeVector(NativeLayouts.Native16Record030* self)
 	{
-		*(long*)b = Module1.num((NativeLayouts.alx*)b);
+		*(long*)self = Module1.num((NativeLayouts.alx*)self);
 	}
 
 	internal unsafe static void DestroyMiscGroupRange(ACAD_TREE.TreeNodeViewGroupMisc** _First, ACAD_TREE.TreeNodeViewGroupMisc** _Last, NativeLayouts.aly* _Al)
@@ -742,16 +742,16 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void ReleaseTreeGroupBuffer(NativeLayouts.Native8Record026* b)
+	internal unsafe static void ReleaseTreeGroupBuffer(NativeLayouts.Native8Record026* self)
 	{
-		ulong pointer = (ulong)(*(long*)b);
+		ulong pointer = (ulong)(*(long*)self);
 		if (pointer != 0UL)
 		{
 			Module1.jtk(pointer);
 		}
 	}
 
-	internal unsafe static NativeLayouts.Native48Record128* AllocateTreeNodeList(NativeLayouts.alx* b, ulong _Count)
+	internal unsafe static NativeLayouts.Native48Record128* AllocateTreeNodeList(NativeLayouts.alx* self, ulong _Count)
 	{
 		if (_Count > 384307168202282325UL)
 		{
@@ -774,22 +774,22 @@ internal partial class Module1
 		return (NativeLayouts.Native48Record128*)result;
 	}
 
-	internal unsafe static ulong GetTreeViewListMaxSize(NativeLayouts.NativeBlock24_117* b)
+	internal unsafe static ulong GetTreeViewListMaxSize(NativeLayouts.NativeBlock24_117* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ulong GetTreeViewBufferMaxSize(NativeLayouts.NativeBlock24_126* b)
+	internal unsafe static ulong GetTreeViewBufferMaxSize(NativeLayouts.NativeBlock24_126* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ulong GetTreeViewBlockMaxSize(NativeLayouts.NativeBlock24_127* b)
+	internal unsafe static ulong GetTreeViewBlockMaxSize(NativeLayouts.NativeBlock24_127* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ACAD_TREE.TreeNodeViewGroupMisc** AllocateMiscGroupArray(NativeLayouts.aly* b, ulong _Count)
+	internal unsafe static ACAD_TREE.TreeNodeViewGroupMisc** AllocateMiscGroupArray(NativeLayouts.aly* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -812,7 +812,7 @@ internal partial class Module1
 		return (ACAD_TREE.TreeNodeViewGroupMisc**)result;
 	}
 
-	internal unsafe static ACAD_TREE.TreeNodeViewGroupQuantity** AllocateQuantityGroupArray(NativeLayouts.alz* b, ulong _Count)
+	internal unsafe static ACAD_TREE.TreeNodeViewGroupQuantity** AllocateQuantityGroupArray(NativeLayouts.alz* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -835,7 +835,7 @@ internal partial class Module1
 		return (ACAD_TREE.TreeNodeViewGroupQuantity**)result;
 	}
 
-	internal unsafe static ACAD_TREE.TreeNodeViewGroupSearch** AllocateSearchGroupArray(NativeLayouts.ama* b, ulong _Count)
+	internal unsafe static ACAD_TREE.TreeNodeViewGroupSearch** AllocateSearchGroupArray(NativeLayouts.ama* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -858,19 +858,19 @@ internal partial class Module1
 		return (ACAD_TREE.TreeNodeViewGroupSearch**)result;
 	}
 
-	internal unsafe static void ResetTreeGroupList(NativeLayouts.NativeBlock35* b)
+	internal unsafe static void ResetTreeGroupList(NativeLayouts.NativeBlock35* self)
 	{
-		Module1.nwt((NativeLayouts.amh*)b);
+		Module1.nwt((NativeLayouts.amh*)self);
 	}
 
-	internal unsafe static ulong GetTreeNodeVectorMaxSize(NativeLayouts.Native16Record030* b)
+	internal unsafe static ulong GetTreeNodeVectorMaxSize(NativeLayouts.Native16Record030* self)
 	{
 		return (ulong)384307168202282325UL;
 	}
 
-	internal unsafe static void ResetTreeNodeMap(NativeLayouts.Record16Part26* b)
+	internal unsafe static void ResetTreeNodeMap(NativeLayouts.Record16Part26* self)
 	{
-		Module1.ReleaseStringTable((NativeLayouts.Native16Record048*)b);
+		Module1.ReleaseStringTable((NativeLayouts.Native16Record048*)self);
 	}
 
 	internal static void InitStringTable()
@@ -878,38 +878,38 @@ internal partial class Module1
 		Module1.nxz();
 	}
 
-	internal unsafe static void ReleaseStringTable(NativeLayouts.Native16Record048* b)
+	internal unsafe static void ReleaseStringTable(NativeLayouts.Native16Record048* self)
 	{
-		Module1.knm((NativeLayouts.NativeBlock72*)b, (NativeLayouts.ra*)b);
+		Module1.knm((NativeLayouts.NativeBlock72*)self, (NativeLayouts.ra*)self);
 	}
 
-	internal unsafe static void ResetStringTable(NativeLayouts.Native16Record048* b)
+	internal unsafe static void ResetStringTable(NativeLayouts.Native16Record048* self)
 	{
-		*(long*)b = Module1.knx((NativeLayouts.ra*)b);
+		*(long*)self = Module1.knx((NativeLayouts.ra*)self);
 	}
 
 	/// <summary>
 	/// The hash is computed once from _Keyval and passed to the lookup together with the key. The
-	/// result is written into e's first 8 bytes and e itself is returned.
+	/// lookup's answer is written into the first 8 bytes of result, which is returned.
 	/// </summary>
-	internal unsafe static NativeLayouts.yk* FindStringTableEntry(NativeLayouts.ya* b, NativeLayouts.yk* e, STPIF.Instance** _Keyval)
+	internal unsafe static NativeLayouts.yk* FindStringTableEntry(NativeLayouts.ya* self, NativeLayouts.yk* result, STPIF.Instance** _Keyval)
 	{
 		ulong hash = Module1.mam(_Keyval);
-		*(long*)e = Module1.nyw(b, _Keyval, hash);
-		return e;
+		*(long*)result = Module1.nyw(self, _Keyval, hash);
+		return result;
 	}
 
-	internal unsafe static ulong GetFileListMaxSize(NativeLayouts.FixedBlock07* b)
+	internal unsafe static ulong GetFileListMaxSize(NativeLayouts.FixedBlock07* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ulong GetStringTableMaxSize(NativeLayouts.Native16Record048* b)
+	internal unsafe static ulong GetStringTableMaxSize(NativeLayouts.Native16Record048* self)
 	{
 		return (ulong)461168601842738790UL;
 	}
 
-	internal unsafe static GL3D.MeshA** AllocateMeshArray(NativeLayouts.gf* b, ulong _Count)
+	internal unsafe static GL3D.MeshA** AllocateMeshArray(NativeLayouts.gf* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -932,9 +932,9 @@ internal partial class Module1
 		return (GL3D.MeshA**)result;
 	}
 
-	internal unsafe static void ReleaseInstanceList(NativeLayouts.ams* b)
+	internal unsafe static void ReleaseInstanceList(NativeLayouts.ams* self)
 	{
-		ulong pointer = (ulong)(*(long*)b);
+		ulong pointer = (ulong)(*(long*)self);
 		if (pointer != 0UL)
 		{
 			Module1.njc(pointer);
@@ -945,7 +945,7 @@ internal partial class Module1
 	/// 32-byte elements. 576460752303423487 = 2^59 - 1 = UInt64.MaxValue / 32, matching
 	/// GetVector3dBufferMaxSize.
 	/// </summary>
-	internal unsafe static GE3D.Vector3d* AllocateVector3dArray(NativeLayouts.amt* b, ulong _Count)
+	internal unsafe static GE3D.Vector3d* AllocateVector3dArray(NativeLayouts.amt* self, ulong _Count)
 	{
 		if (_Count > 576460752303423487UL)
 		{
@@ -968,7 +968,7 @@ internal partial class Module1
 		return (GE3D.Vector3d*)result;
 	}
 
-	internal unsafe static ulong GetVector3dBufferMaxSize(NativeLayouts.FixedBlock06* b)
+	internal unsafe static ulong GetVector3dBufferMaxSize(NativeLayouts.FixedBlock06* self)
 	{
 		return (ulong)576460752303423487UL;
 	}
@@ -976,14 +976,14 @@ internal partial class Module1
 	/// <summary>
 	/// VariantClear releases whatever the variant holds and sets its type to VT_EMPTY.
 	/// </summary>
-	internal unsafe static void ClearOleVariant(COleVariant* b)
+	internal unsafe static void ClearOleVariant(COleVariant* self)
 	{
-		VariantClear((tagVARIANT*)b);
+		VariantClear((tagVARIANT*)self);
 	}
 
-	internal unsafe static void ReleaseVector3dBuffer(NativeLayouts.FixedBlock06* b)
+	internal unsafe static void ReleaseVector3dBuffer(NativeLayouts.FixedBlock06* self)
 	{
-		Module1.oaj(b);
+		Module1.oaj(self);
 	}
 
 	/// <summary>
@@ -1000,21 +1000,21 @@ internal partial class Module1
 		Module1.qyp(Module1.qjp((MFC.MFCMainFrameMDI*)Module1.ozp()), node);
 	}
 
-	internal unsafe static void ReleaseTreeEntityList(NativeLayouts.NativeBlock24_112* b)
+	internal unsafe static void ReleaseTreeEntityList(NativeLayouts.NativeBlock24_112* self)
 	{
-		Module1.oav(b);
+		Module1.oav(self);
 	}
 
 	internal unsafe static void DestroyEntityGroupRange(ACAD_TREE.TreeNodeEntityGroup** _First, ACAD_TREE.TreeNodeEntityGroup** _Last, NativeLayouts.amx* _Al)
 	{
 	}
 
-	internal unsafe static ulong GetTreeEntityListMaxSize(NativeLayouts.NativeBlock24_112* b)
+	internal unsafe static ulong GetTreeEntityListMaxSize(NativeLayouts.NativeBlock24_112* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ACAD_TREE.TreeNodeEntityGroup** AllocateEntityGroupArray(NativeLayouts.amx* b, ulong _Count)
+	internal unsafe static ACAD_TREE.TreeNodeEntityGroup** AllocateEntityGroupArray(NativeLayouts.amx* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -1055,19 +1055,19 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ReleaseViewList(NativeLayouts.FixedBlock16* b)
+	internal unsafe static void ReleaseViewList(NativeLayouts.FixedBlock16* self)
 	{
-		Module1.oco(b);
+		Module1.oco(self);
 	}
 
-	internal unsafe static void ReleaseViewIfList(NativeLayouts.NativeBlock24_111* b)
+	internal unsafe static void ReleaseViewIfList(NativeLayouts.NativeBlock24_111* self)
 	{
-		Module1.ocp(b);
+		Module1.ocp(self);
 	}
 
-	internal unsafe static void ReleaseViewGridList(NativeLayouts.NativeBlock24_110* b)
+	internal unsafe static void ReleaseViewGridList(NativeLayouts.NativeBlock24_110* self)
 	{
-		Module1.ocq(b);
+		Module1.ocq(self);
 	}
 
 	internal unsafe static void DestroyViewIFRange(ACAD_MV.AcadMVViewIF** _First, ACAD_MV.AcadMVViewIF** _Last, NativeLayouts.ank* _Al)
@@ -1078,12 +1078,12 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static ulong GetViewIfMaxSize(NativeLayouts.NativeBlock24_111* b)
+	internal unsafe static ulong GetViewIfMaxSize(NativeLayouts.NativeBlock24_111* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ACAD_MV.AcadMVViewIF** AllocateViewIFArray(NativeLayouts.ank* b, ulong _Count)
+	internal unsafe static ACAD_MV.AcadMVViewIF** AllocateViewIFArray(NativeLayouts.ank* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -1106,17 +1106,17 @@ internal partial class Module1
 		return (ACAD_MV.AcadMVViewIF**)result;
 	}
 
-	internal unsafe static ulong GetViewGridMaxSize(NativeLayouts.NativeBlock24_110* b)
+	internal unsafe static ulong GetViewGridMaxSize(NativeLayouts.NativeBlock24_110* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ulong GetViewListMaxSize(NativeLayouts.NativeBlock24_109* b)
+	internal unsafe static ulong GetViewListMaxSize(NativeLayouts.NativeBlock24_109* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static ACAD_MV.AcadMVViewGrid2** AllocateViewGridArray(NativeLayouts.anl* b, ulong _Count)
+	internal unsafe static ACAD_MV.AcadMVViewGrid2** AllocateViewGridArray(NativeLayouts.anl* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -1139,7 +1139,7 @@ internal partial class Module1
 		return (ACAD_MV.AcadMVViewGrid2**)result;
 	}
 
-	internal unsafe static ACAD_MV.AcadMVView3D** AllocateView3DArray(NativeLayouts.yg* b, ulong _Count)
+	internal unsafe static ACAD_MV.AcadMVView3D** AllocateView3DArray(NativeLayouts.yg* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -1162,88 +1162,88 @@ internal partial class Module1
 		return (ACAD_MV.AcadMVView3D**)result;
 	}
 
-	internal unsafe static void ReleaseMainViewList(NativeLayouts.Record16Part20* b)
+	internal unsafe static void ReleaseMainViewList(NativeLayouts.Record16Part20* self)
 	{
-		Module1.ReleaseDocPairList((NativeLayouts.Native16Record040*)b);
+		Module1.ReleaseDocPairList((NativeLayouts.Native16Record040*)self);
 	}
 
-	internal unsafe static void QuitApplication(ACAD_MV.AcadMVApp* b)
+	internal unsafe static void QuitApplication(ACAD_MV.AcadMVApp* self)
 	{
 		// Exit code 0. This only posts WM_QUIT to the calling thread's queue, so the application
 		// ends after the current message is handled, not inside this call.
 		PostQuitMessage(0);
 	}
 
-	internal unsafe static void AddDocManagerTemplate(ACAD_MV.AcadMVDocManager* b)
+	internal unsafe static void AddDocManagerTemplate(ACAD_MV.AcadMVDocManager* self)
 	{
-		Module1.rai((CDocManager*)b);
+		Module1.rai((CDocManager*)self);
 	}
 
-	internal unsafe static void ReleaseDocTemplateList(NativeLayouts.anq* b)
+	internal unsafe static void ReleaseDocTemplateList(NativeLayouts.anq* self)
 	{
-		Module1.ReleaseDocTemplateVector((NativeLayouts.Native16Record035*)b);
+		Module1.ReleaseDocTemplateVector((NativeLayouts.Native16Record035*)self);
 	}
 
-	internal unsafe static void ReleaseDocTemplateMap(NativeLayouts.anr* b)
+	internal unsafe static void ReleaseDocTemplateMap(NativeLayouts.anr* self)
 	{
-		Module1.ReleaseDocMapEntries((NativeLayouts.Native16Record043*)b);
+		Module1.ReleaseDocMapEntries((NativeLayouts.Native16Record043*)self);
 	}
 
-	internal unsafe static void OnAppInit(ACAD_MV.AcadMVApp* b)
-	{
-	}
-
-	internal unsafe static void OnAppShutdown(ACAD_MV.AcadMVApp* b)
+	internal unsafe static void OnAppInit(ACAD_MV.AcadMVApp* self)
 	{
 	}
 
-	internal unsafe static void ReleaseDocTemplateVector(NativeLayouts.Native16Record035* b)
+	internal unsafe static void OnAppShutdown(ACAD_MV.AcadMVApp* self)
 	{
-		Module1.ogq((NativeLayouts.NativeBlock82*)b, (NativeLayouts.anz*)b);
 	}
 
-	internal unsafe static void ReleaseDocTemplateNodes(NativeLayouts.FixedBlock14* b)
+	internal unsafe static void ReleaseDocTemplateVector(NativeLayouts.Native16Record035* self)
 	{
-		Module1.oge(b);
+		Module1.ogq((NativeLayouts.NativeBlock82*)self, (NativeLayouts.anz*)self);
 	}
 
-	internal unsafe static void ReleaseDocPairList(NativeLayouts.Native16Record040* b)
+	internal unsafe static void ReleaseDocTemplateNodes(NativeLayouts.FixedBlock14* self)
 	{
-		Module1.ogt((NativeLayouts.NativeBlock87*)b, (NativeLayouts.aob*)b);
+		Module1.oge(self);
 	}
 
-	internal unsafe static void ReleaseDocMapEntries(NativeLayouts.Native16Record043* b)
+	internal unsafe static void ReleaseDocPairList(NativeLayouts.Native16Record040* self)
 	{
-		Module1.ogv((NativeLayouts.NativeBlock90*)b, (NativeLayouts.aod*)b);
+		Module1.ogt((NativeLayouts.NativeBlock87*)self, (NativeLayouts.aob*)self);
+	}
+
+	internal unsafe static void ReleaseDocMapEntries(NativeLayouts.Native16Record043* self)
+	{
+		Module1.ogv((NativeLayouts.NativeBlock90*)self, (NativeLayouts.aod*)self);
 	}
 
 	/// <summary>
-	/// The end marker is the object's own address, so b must stay at a fixed location while
+	/// The end marker is the object's own address, so self must stay at a fixed location while
 	/// iterators refer to it.
 	/// </summary>
-	internal unsafe static NativeLayouts.anz* GetDocTemplateEnd(NativeLayouts.Native16Record035* b)
+	internal unsafe static NativeLayouts.anz* GetDocTemplateEnd(NativeLayouts.Native16Record035* self)
 	{
-		return (NativeLayouts.anz*)b;
+		return (NativeLayouts.anz*)self;
 	}
 
-	internal unsafe static NativeLayouts.aod* GetDocMapEnd(NativeLayouts.Native16Record043* b)
+	internal unsafe static NativeLayouts.aod* GetDocMapEnd(NativeLayouts.Native16Record043* self)
 	{
-		return (NativeLayouts.aod*)b;
+		return (NativeLayouts.aod*)self;
 	}
 
-	internal unsafe static void ResetDocTemplateVector(NativeLayouts.Native16Record035* b)
+	internal unsafe static void ResetDocTemplateVector(NativeLayouts.Native16Record035* self)
 	{
-		*(long*)b = Module1.ogx((NativeLayouts.anz*)b);
+		*(long*)self = Module1.ogx((NativeLayouts.anz*)self);
 	}
 
-	internal unsafe static void ResetDocPairList(NativeLayouts.Native16Record040* b)
+	internal unsafe static void ResetDocPairList(NativeLayouts.Native16Record040* self)
 	{
-		*(long*)b = Module1.ogy((NativeLayouts.aob*)b);
+		*(long*)self = Module1.ogy((NativeLayouts.aob*)self);
 	}
 
-	internal unsafe static void ResetDocMapEntries(NativeLayouts.Native16Record043* b)
+	internal unsafe static void ResetDocMapEntries(NativeLayouts.Native16Record043* self)
 	{
-		*(long*)b = Module1.ogz((NativeLayouts.aod*)b);
+		*(long*)self = Module1.ogz((NativeLayouts.aod*)self);
 	}
 
 	internal unsafe static void DestroyComDocumentRange(LibComServer.ComBcadDocument** _First, LibComServer.ComBcadDocument** _Last, NativeLayouts.aoa* _Al)
@@ -1254,7 +1254,7 @@ internal partial class Module1
 	/// 48-byte elements with the same bound as the other 48-byte allocators. A count of 0 returns
 	/// null.
 	/// </summary>
-	internal unsafe static NativeLayouts.Native48Record133* AllocateDocTemplateArray(NativeLayouts.anz* b, ulong _Count)
+	internal unsafe static NativeLayouts.Native48Record133* AllocateDocTemplateArray(NativeLayouts.anz* self, ulong _Count)
 	{
 		if (_Count > 384307168202282325UL)
 		{
@@ -1277,7 +1277,7 @@ internal partial class Module1
 		return (NativeLayouts.Native48Record133*)result;
 	}
 
-	internal unsafe static NativeLayouts.NativeBlock4* AllocateDocPairArray(NativeLayouts.aob* b, ulong _Count)
+	internal unsafe static NativeLayouts.NativeBlock4* AllocateDocPairArray(NativeLayouts.aob* self, ulong _Count)
 	{
 		if (_Count > 384307168202282325UL)
 		{
@@ -1304,7 +1304,7 @@ internal partial class Module1
 	/// 40-byte elements. 461168601842738790 = UInt64.MaxValue / 40. The same number is returned by
 	/// GetStringTableMaxSize.
 	/// </summary>
-	internal unsafe static NativeLayouts.NativeBlock7* AllocateDocMapArray(NativeLayouts.aod* b, ulong _Count)
+	internal unsafe static NativeLayouts.NativeBlock7* AllocateDocMapArray(NativeLayouts.aod* self, ulong _Count)
 	{
 		if (_Count > 461168601842738790UL)
 		{
@@ -1327,17 +1327,17 @@ internal partial class Module1
 		return (NativeLayouts.NativeBlock7*)result;
 	}
 
-	internal unsafe static ulong GetDocTemplateNodesMaxSize(NativeLayouts.FixedBlock14* b)
+	internal unsafe static ulong GetDocTemplateNodesMaxSize(NativeLayouts.FixedBlock14* self)
 	{
 		return (ulong)(2305843009213693951UL);
 	}
 
-	internal unsafe static void ReleaseDocNodeBlock(NativeLayouts.NativeBlock24* b)
+	internal unsafe static void ReleaseDocNodeBlock(NativeLayouts.NativeBlock24* self)
 	{
-		Module1.oid((NativeLayouts.aoo*)b);
+		Module1.oid((NativeLayouts.aoo*)self);
 	}
 
-	internal unsafe static LibComServer.ComBcadDocument** AllocateComDocumentArray(NativeLayouts.aoa* b, ulong _Count)
+	internal unsafe static LibComServer.ComBcadDocument** AllocateComDocumentArray(NativeLayouts.aoa* self, ulong _Count)
 	{
 		if (_Count > 2305843009213693951UL)
 		{
@@ -1360,27 +1360,27 @@ internal partial class Module1
 		return (LibComServer.ComBcadDocument**)result;
 	}
 
-	internal unsafe static void ReleaseDocNodeList(NativeLayouts.NativeBlock43* b)
+	internal unsafe static void ReleaseDocNodeList(NativeLayouts.NativeBlock43* self)
 	{
-		Module1.oid((NativeLayouts.aoo*)b);
+		Module1.oid((NativeLayouts.aoo*)self);
 	}
 
-	internal unsafe static ulong GetDocPairListMaxSize(NativeLayouts.Native16Record040* b)
+	internal unsafe static ulong GetDocPairListMaxSize(NativeLayouts.Native16Record040* self)
 	{
 		return (ulong)384307168202282325UL;
 	}
 
-	internal unsafe static NativeLayouts.Native48Record133* InsertDocTemplate(NativeLayouts.Native16Record035* b, NativeLayouts.Record16Part33* e)
+	internal unsafe static NativeLayouts.Native48Record133* InsertDocTemplate(NativeLayouts.Native16Record035* self, NativeLayouts.Record16Part33* entry)
 	{
-		// Reads the value at offset 0 of b as the position for the insert, as in InsertIfcNode.
-		long h = *(long*)b;
-		return Module1.oin((NativeLayouts.anz*)b, h, e);
+		// Reads the value at offset 0 of self as the position for the insert, as in InsertIfcNode.
+		long head = *(long*)self;
+		return Module1.oin((NativeLayouts.anz*)self, head, entry);
 	}
 
-	internal unsafe static NativeLayouts.NativeBlock7* InsertDocMapEntry(NativeLayouts.Native16Record043* b, NativeLayouts.NativeBlock8_023* e)
+	internal unsafe static NativeLayouts.NativeBlock7* InsertDocMapEntry(NativeLayouts.Native16Record043* self, NativeLayouts.NativeBlock8_023* entry)
 	{
-		long h = *(long*)b;
-		return Module1.oio((NativeLayouts.aod*)b, h, e);
+		long head = *(long*)self;
+		return Module1.oio((NativeLayouts.aod*)self, head, entry);
 	}
 
 	/// <summary>
@@ -1425,11 +1425,11 @@ internal partial class Module1
 		return psz;
 	}
 
-	internal unsafe static void FreeBstr(ATL.CComBSTR* b)
+	internal unsafe static void FreeBstr(ATL.CComBSTR* self)
 	{
 		// The BSTR field is freed but not cleared, so it must not be freed again or read
 		// afterwards.
-		SysFreeString(*(long*)b);
+		SysFreeString(*(long*)self);
 	}
 
 	/// <summary>
@@ -1461,7 +1461,7 @@ internal partial class Module1
 		return (uint)(ptr - lpszPathName);
 	}
 
-	internal unsafe static void InitAtlModule(ATL._ATL_MODULE70* b)
+	internal unsafe static void InitAtlModule(ATL._ATL_MODULE70* self)
 	{
 	}
 
@@ -1469,45 +1469,45 @@ internal partial class Module1
 	/// Always fails with E_FAIL and registers nothing. Only RegisterAtlModuleEntries forwards to a
 	/// real routine.
 	/// </summary>
-	internal unsafe static int RegisterAtlModuleById(ATL.CComModule* b, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+	internal unsafe static int RegisterAtlModuleById(ATL.CComModule* self, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
 	{
 		return -2147467259;
 	}
 
-	internal unsafe static int RegisterAtlModuleByName(ATL.CComModule* b, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+	internal unsafe static int RegisterAtlModuleByName(ATL.CComModule* self, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
 	{
 		return -2147467259;
 	}
 
-	internal unsafe static int RegisterAtlModuleEntries(ATL.CComModule* b, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
+	internal unsafe static int RegisterAtlModuleEntries(ATL.CComModule* self, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
 	{
-		return Module1.ojv((ATL.CAtlModule*)b, nResID, bRegister, pMapEntries);
+		return Module1.ojv((ATL.CAtlModule*)self, nResID, bRegister, pMapEntries);
 	}
 
 	/// <summary>
 	/// Always returns E_NOTIMPL and leaves A_1 untouched, so callers must not read it.
 	/// </summary>
-	internal unsafe static int GetRegObjectInterface(ATL.CRegObject* b, _GUID* A_0, void** A_1)
+	internal unsafe static int GetRegObjectInterface(ATL.CRegObject* self, _GUID* A_0, void** A_1)
 	{
 		return -2147467263;
 	}
 
-	internal unsafe static uint GetRegObjectFlags(ATL.CRegObject* b)
+	internal unsafe static uint GetRegObjectFlags(ATL.CRegObject* self)
 	{
 		return 1U;
 	}
 
-	internal unsafe static uint GetRegObjectStatus(ATL.CRegObject* b)
+	internal unsafe static uint GetRegObjectStatus(ATL.CRegObject* self)
 	{
 		return 0U;
 	}
 
-	internal unsafe static void ReleaseCriticalSectionList(ATL.apb* b)
+	internal unsafe static void ReleaseCriticalSectionList(ATL.apb* self)
 	{
-		Module1.okg(b);
+		Module1.okg(self);
 	}
 
-	internal unsafe static void InitCriticalSection(ATL.CComCriticalSection* b)
+	internal unsafe static void InitCriticalSection(ATL.CComCriticalSection* self)
 	{
 	}
 
@@ -1515,12 +1515,12 @@ internal partial class Module1
 	/// Returns 0 on success. On failure it turns GetLastError into an HRESULT the same way
 	/// GetLastWin32ErrorHResult does, so a zero last error still yields 0.
 	/// </summary>
-	internal unsafe static int EnterCriticalSectionChecked(ATL.CComCriticalSection* b)
+	internal unsafe static int EnterCriticalSectionChecked(ATL.CComCriticalSection* self)
 	{
 		uint code;
 		int hr = 0;
 		uint lastError;
-		if (Module1.qgq((_RTL_CRITICAL_SECTION*)b, 0U, 0U) == 0)
+		if (Module1.qgq((_RTL_CRITICAL_SECTION*)self, 0U, 0U) == 0)
 		{
 			lastError = GetLastError();
 			if ((int)lastError <= 0)
@@ -1539,12 +1539,12 @@ internal partial class Module1
 		return hr;
 	}
 
-	internal unsafe static void ReleaseAtlHandle(ATL.apd* b)
+	internal unsafe static void ReleaseAtlHandle(ATL.apd* self)
 	{
 		// The handle is zeroed after release so that a repeated call passes 0 rather than a stale
 		// handle.
-		Module1.qff(*(long*)b);
-		*(long*)b = 0L;
+		Module1.qff(*(long*)self);
+		*(long*)self = 0L;
 	}
 
 	internal unsafe static void ResetStringPointer(void* module, char** text)
@@ -1552,24 +1552,24 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Frees the pointer stored in b but does not clear it. Calling this twice on the same b frees
+	/// Frees the pointer stored in self but does not clear it. Calling this twice on the same self frees
 	/// the same block twice unless the caller resets it.
 	/// </summary>
-	internal unsafe static void FreeAtlMemory(ATL.ape* b)
+	internal unsafe static void FreeAtlMemory(ATL.ape* self)
 	{
-		free(*(long*)b);
+		free(*(long*)self);
 	}
 
-	internal unsafe static void AllocateAtlMemory(ATL.ape* b, ulong nBytes)
+	internal unsafe static void AllocateAtlMemory(ATL.ape* self, ulong nBytes)
 	{
 		char* ptr = (char*)malloc(nBytes);
 		if (ptr == null)
 		{
 			// Reports E_OUTOFMEMORY. The stored pointer is written only after a non-null result,
-			// so on failure b keeps its previous value.
+			// so on failure self keeps its previous value.
 			Module1.ThrowOnFailureHResult(-2147024882);
 		}
-		*(long*)b = (long)ptr;
+		*(long*)self = (long)ptr;
 	}
 
 	/// <summary>
