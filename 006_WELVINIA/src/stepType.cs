@@ -89,7 +89,7 @@ namespace WELVINIA
         public virtual System.Collections.IEnumerator GetEnumerator()
         { 
             // Enumeration is delegated to Items, declared in another part of this partial class.
-            System.Collections.IEnumerator r = ((System.Collections.IEnumerable)this.Items).GetEnumerator();
+            System.Collections.IEnumerator r = this.Items.GetEnumerator();
             GC.KeepAlive(this);
             return r;
         }
@@ -136,9 +136,8 @@ namespace WELVINIA
 
         public override int GetHashCode()
         {
-            // Hashing the int hash again returns the same value, so this equals m_doc's hash and
-            // stays in step with Equals; throws if m_doc is null.
-            int r = m_doc.GetHashCode().GetHashCode();
+            // m_doc's hash, in step with Equals; throws if m_doc is null.
+            int r = m_doc.GetHashCode();
             GC.KeepAlive(this);
             return r;
         }
@@ -223,7 +222,7 @@ namespace WELVINIA
         public virtual System.Collections.IEnumerator GetEnumerator()
         { 
             // Items comes from another part of this partial class.
-            System.Collections.IEnumerator r = ((System.Collections.IEnumerable)this.Items).GetEnumerator();
+            System.Collections.IEnumerator r = this.Items.GetEnumerator();
             GC.KeepAlive(this);
             return r;
         }
@@ -271,7 +270,7 @@ namespace WELVINIA
         public override int GetHashCode()
         {
             // Same as m_entity's hash, consistent with Equals; throws if m_entity is null.
-            int r = m_entity.GetHashCode().GetHashCode();
+            int r = m_entity.GetHashCode();
             GC.KeepAlive(this);
             return r;
         }
@@ -348,7 +347,7 @@ namespace WELVINIA
         public virtual System.Collections.IEnumerator GetEnumerator()
         { 
             // Items comes from another part of this partial class.
-            System.Collections.IEnumerator r = ((System.Collections.IEnumerable)this.Items).GetEnumerator();
+            System.Collections.IEnumerator r = this.Items.GetEnumerator();
             GC.KeepAlive(this);
             return r;
         }
@@ -394,7 +393,7 @@ namespace WELVINIA
         public override int GetHashCode()
         {
             // Equal to the document's own hash; throws if m_doc is null.
-            int r = m_doc.GetHashCode().GetHashCode();
+            int r = m_doc.GetHashCode();
             GC.KeepAlive(this);
             return r;
         }
