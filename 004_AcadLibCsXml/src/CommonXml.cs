@@ -77,11 +77,11 @@ namespace AcadLibCsXml
 			var sortedAttrs = new System.Collections.Generic.SortedDictionary<string, string>();
 			foreach( XAttribute attr in element.Attributes()) {
 				string attr_name = attr.Name.ToString();
-				string attr_val = attr.Value.ToString();
+				string attr_val = attr.Value;
 				// The padding only keeps numeric order for non-negative values of up to ten
 				// digits.
-				if( attr_name == "id") attr_val = $"{Common.ParseInt( attr.Value.ToString()):0000000000}";
-				if( attr_name == "order") attr_val = $"{Common.ParseInt( attr.Value.ToString()):0000000000}";
+				if( attr_name == "id") attr_val = $"{Common.ParseInt( attr.Value):0000000000}";
+				if( attr_name == "order") attr_val = $"{Common.ParseInt( attr.Value):0000000000}";
 				if( attr_name == "order") attr_name = "000000000000sort";
 				sortedAttrs.Add( attr_name, attr_val);
 			}

@@ -4,7 +4,7 @@ using System.Xml.Linq;
 namespace AcadLibCsXml
 {
     /// <summary>
-    /// Clas that encapsulates an unsigned integer System Value.
+    /// Class that encapsulates an unsigned integer System Value.
     /// </summary>
     public class SysValUInt : SysVal
     {
