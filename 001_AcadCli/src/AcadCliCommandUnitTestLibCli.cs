@@ -121,11 +121,11 @@ namespace AcadCli
                 // Integer setting: a string must be refused rather than parsed.
                 dynamic var = ("DebugUnitTest_Int");
 
-                app.SetVariable(var, (int)(11));
+                app.SetVariable(var, 11);
                 dynamic rtn = app.GetVariable(var);
                 Diagnostics._ASSERT(Common3d._Equal((int)(rtn), 11));
 
-                app.SetVariable(var, (int)(22));
+                app.SetVariable(var, 22);
                 rtn = app.GetVariable(var);
                 Diagnostics._ASSERT(Common3d._Equal((int)(rtn), 22));
 
@@ -616,8 +616,7 @@ namespace AcadCli
 
             {
                 STEPInstance inst = m_stp.Instnaces.CreateInstance("IfcLocalPlacement");
-                STEPAttributeSelect placementAttrSelect = (STEPAttributeSelect)
-                    (inst.Attributes.AttributeAsSelect("RelativePlacement"));
+                STEPAttributeSelect placementAttrSelect = inst.Attributes.AttributeAsSelect("RelativePlacement");
                 placementAttrSelect.SetValueAsInst(instA);
                 STEPInstance placment = null;
                 placementAttrSelect.GetValueAsInst(ref placment);
@@ -748,8 +747,7 @@ namespace AcadCli
         void TestAttrInt()
         {
             STEPInstance inst = m_stp.Instnaces.CreateInstance("IfcOwnerHistory");
-            STEPAttributeInt att = (STEPAttributeInt)(
-                inst.Attributes.AttributeAsInt("LastModifiedDate"));
+            STEPAttributeInt att = inst.Attributes.AttributeAsInt("LastModifiedDate");
 
             att.Value = 23;
             att.Value = 25;
@@ -779,8 +777,7 @@ namespace AcadCli
         void TestAttrReal()
         {
             STEPInstance vector = m_stp.Instnaces.CreateInstance("IfcVector");
-            STEPAttributeReal att = (STEPAttributeReal)(
-                vector.Attributes.AttributeAsReal("Magnitude"));
+            STEPAttributeReal att = vector.Attributes.AttributeAsReal("Magnitude");
             att.Value = 1.123;
 
             // A tolerant comparison is used because the value passes through the model as a real.
@@ -808,8 +805,7 @@ namespace AcadCli
         void TestAttrStr()
         {
             STEPInstance inst = m_stp.Instnaces.CreateInstance("IfcPerson");
-            STEPAttributeStr att = (STEPAttributeStr)(
-                inst.Attributes.AttributeAsStr("FamilyName"));
+            STEPAttributeStr att = inst.Attributes.AttributeAsStr("FamilyName");
 
             att.Value = "FamilyGuy";
 
@@ -837,8 +833,7 @@ namespace AcadCli
         void TestAttrEnum()
         {
             STEPInstance actorRole = m_stp.Instnaces.CreateInstance("IfcActorRole");
-            STEPAttributeEnum att = (STEPAttributeEnum)(
-                actorRole.Attributes.AttributeAsEnum("Role"));
+            STEPAttributeEnum att = actorRole.Attributes.AttributeAsEnum("Role");
 
             List<string> en = att.Enums;
             string a = att.AttrDesc.TypeString;
@@ -886,8 +881,7 @@ namespace AcadCli
         {
             STEPInstance trimmedCurve = m_stp.Instnaces.CreateInstance("IfcTrimmedCurve");
             STEPInstance circle = m_stp.Instnaces.CreateInstance("IfcCircle");
-            STEPAttributeInst att = (STEPAttributeInst)(
-                trimmedCurve.Attributes.AttributeAsInst("BasisCurve"));
+            STEPAttributeInst att = trimmedCurve.Attributes.AttributeAsInst("BasisCurve");
 
             att.Value = circle;
 
@@ -933,8 +927,7 @@ namespace AcadCli
         void TestAttrLogical()
         {
             STEPInstance inst = m_stp.Instnaces.CreateInstance("IfcCompositeCurve");
-            STEPAttributeLogical att = (STEPAttributeLogical)(
-                inst.Attributes.AttributeAsLogical("SelfIntersect"));
+            STEPAttributeLogical att = inst.Attributes.AttributeAsLogical("SelfIntersect");
 
             string n = att.AttrDesc.TypeName;
             string t = att.AttrDesc.TypeString;
@@ -974,8 +967,7 @@ namespace AcadCli
         void TestAttrBool()
         {
             STEPInstance inst = m_stp.Instnaces.CreateInstance("IfcTrimmedCurve");
-            STEPAttributeBool att = (STEPAttributeBool)(
-                inst.Attributes.AttributeAsBool("SenseAgreement"));
+            STEPAttributeBool att = inst.Attributes.AttributeAsBool("SenseAgreement");
 
             string n = att.AttrDesc.TypeName;
             string t = att.AttrDesc.TypeString;
@@ -1017,8 +1009,7 @@ namespace AcadCli
         void TestAttrAggrsInt()
         {
             STEPInstance site = m_stp.Instnaces.CreateInstance("IfcSite");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                site.Attributes.AttributeAsAggregate("reflatitude"));
+            STEPAttributeAggregate att = site.Attributes.AttributeAsAggregate("reflatitude");
 
             List<object> values = new List<object>();
             values.Add(1);
@@ -1028,9 +1019,9 @@ namespace AcadCli
             att.Values = values;
             List<object> index = att.Values;
 
-            ASSERT2(CommonUnitTest._Equal((double)(int)(index[0]), 1), "");
-            ASSERT2(CommonUnitTest._Equal((double)(int)(index[1]), 2), "");
-            ASSERT2(CommonUnitTest._Equal((double)(int)(index[2]), 3), "");
+            ASSERT2(CommonUnitTest._Equal((int)(index[0]), 1), "");
+            ASSERT2(CommonUnitTest._Equal((int)(index[1]), 2), "");
+            ASSERT2(CommonUnitTest._Equal((int)(index[2]), 3), "");
             ASSERT2(att.AttrDesc != null, "");
             ASSERT2(att.AttrDesc.TypeName == "Ifccompoundplaneanglemeasure", "");
             // The schema declares this list with 3 to 4 members; the three values given are the
@@ -1059,8 +1050,7 @@ namespace AcadCli
         void TestAttrAggrsReal()
         {
             STEPInstance pt = m_stp.Instnaces.CreateInstance("IfcCartesianPoint");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                pt.Attributes.AttributeAsAggregate("Coordinates"));
+            STEPAttributeAggregate att = pt.Attributes.AttributeAsAggregate("Coordinates");
 
             List<object> values = new List<object>();
             values.Add(1.1);
@@ -1105,8 +1095,7 @@ namespace AcadCli
             if (m_stp.Schema == SCHEMA.SCHEMA_IFC2X3)
             {
                 STEPInstance tctreeIf = m_stp.Instnaces.CreateInstance("IfcTextureCoordinateGenerator");
-                STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                    tctreeIf.Attributes.AttributeAsAggregate("parameter"));
+                STEPAttributeAggregate att = tctreeIf.Attributes.AttributeAsAggregate("parameter");
 
                 List<object> values = new List<object>();
                 values.Add(new KeyValuePair<string, LOGICAL>("Ifclogical", LOGICAL.LOGICAL_FALSE));
@@ -1158,8 +1147,7 @@ namespace AcadCli
             else
             {
                 STEPInstance enumPropHas = m_stp.Instnaces.CreateInstance("IfcPropertyEnumeratedValue");
-                STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                    enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues"));
+                STEPAttributeAggregate att = enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues");
 
                 List<object> values = new List<object>();
                 values.Add(new KeyValuePair<string, LOGICAL>("Ifclogical", LOGICAL.LOGICAL_FALSE));
@@ -1218,8 +1206,7 @@ namespace AcadCli
             if (m_stp.Schema == SCHEMA.SCHEMA_IFC2X3)
             {
                 STEPInstance tctreeIf = m_stp.Instnaces.CreateInstance("IfcTextureCoordinateGenerator");
-                STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                    tctreeIf.Attributes.AttributeAsAggregate("parameter"));
+                STEPAttributeAggregate att = tctreeIf.Attributes.AttributeAsAggregate("parameter");
 
                 List<object> values = new List<object>();
                 values.Add(new KeyValuePair<string, bool>("Ifcboolean", false));
@@ -1261,8 +1248,7 @@ namespace AcadCli
             else
             {
                 STEPInstance enumPropHas = m_stp.Instnaces.CreateInstance("IfcPropertyEnumeratedValue");
-                STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                    enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues"));
+                STEPAttributeAggregate att = enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues");
 
                 List<object> values = new List<object>();
                 values.Add(new KeyValuePair<string, bool>("Ifcboolean", false));
@@ -1310,8 +1296,7 @@ namespace AcadCli
         {
             STEPInstance person = m_stp.Instnaces.CreateInstance("IfcPerson");
             //LIST OF label なので配列とする
-            STEPAttributeAggregate aggr = (STEPAttributeAggregate)(
-                person.Attributes.AttributeAsAggregate("MiddleNames"));
+            STEPAttributeAggregate aggr = person.Attributes.AttributeAsAggregate("MiddleNames");
 
             {
                 string[] srcValues = new string[] { "aaa", "bbb", "漢字" };
@@ -1321,10 +1306,10 @@ namespace AcadCli
                     src.Add(srcValue);
                 }
                 aggr.Values = src;
-                ASSERT2(((List<object>)(aggr.Values)).Count == 3, "");
-                string str1 = ((List<object>)(aggr.Values))[0] as string;
-                string str2 = ((List<object>)(aggr.Values))[1] as string;
-                string str3 = ((List<object>)(aggr.Values))[2] as string;
+                ASSERT2(aggr.Values.Count == 3, "");
+                string str1 = aggr.Values[0] as string;
+                string str2 = aggr.Values[1] as string;
+                string str3 = aggr.Values[2] as string;
                 ASSERT2(str1 == "aaa", "");
                 ASSERT2(str2 == "bbb", "");
                 ASSERT2(str3 == "漢字", "");
@@ -1358,8 +1343,7 @@ namespace AcadCli
         void TestAttrAggrsEnum()
         {
             STEPInstance psa = m_stp.Instnaces.CreateInstance("IfcPresentationStyleAssignment");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                psa.Attributes.AttributeAsAggregate("styles"));
+            STEPAttributeAggregate att = psa.Attributes.AttributeAsAggregate("styles");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, string>("Ifcnullstyle", "null"));
@@ -1414,10 +1398,9 @@ namespace AcadCli
             // Read to exercise the getter on an existing person; personRoles is not used
             // afterwards.
             STEPInstance person = m_stp.Instnaces.FindInstances("IfcPerson", true)[0];
-            List<object> personRoles = ((STEPAttributeAggregate)(person.Attributes.AttributeAsAggregate("roles"))).Values;
+            List<object> personRoles = person.Attributes.AttributeAsAggregate("roles").Values;
 
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                m_stp.Instnaces.CreateInstance("IfcPerson").Attributes.AttributeAsAggregate("roles"));
+            STEPAttributeAggregate att = m_stp.Instnaces.CreateInstance("IfcPerson").Attributes.AttributeAsAggregate("roles");
 
             STEPInstance inst1 = m_stp.Instnaces.CreateInstance("IfcActorRole");
             STEPInstance inst2 = m_stp.Instnaces.CreateInstance("IfcActorRole");
@@ -1434,9 +1417,9 @@ namespace AcadCli
                 // command for undo, as the existing comment explains.
                 att.Values = srcValues;
                 List<object> retValues = att.Values;
-                ASSERT2(CommonUnitTest._Equal((double)(((STEPInstance)(retValues[0])).Id), inst1.Id), "");
-                ASSERT2(CommonUnitTest._Equal((double)(((STEPInstance)(retValues[1])).Id), inst2.Id), "");
-                ASSERT2(CommonUnitTest._Equal((double)(((STEPInstance)(retValues[2])).Id), inst3.Id), "");
+                ASSERT2(CommonUnitTest._Equal(((STEPInstance)(retValues[0])).Id, inst1.Id), "");
+                ASSERT2(CommonUnitTest._Equal(((STEPInstance)(retValues[1])).Id, inst2.Id), "");
+                ASSERT2(CommonUnitTest._Equal(((STEPInstance)(retValues[2])).Id, inst3.Id), "");
 
                 ASSERT2(att.AttrDesc != null, "");
                 string n = att.AttrDesc.TypeName;
@@ -1453,9 +1436,9 @@ namespace AcadCli
                 srcValues.Add(inst3);
                 att.Values = srcValues;
                 List<object> retValues = att.Values;
-                ASSERT2(CommonUnitTest._Equal((double)(((STEPInstance)(retValues[0])).Id), inst1.Id), "");
-                ASSERT2(CommonUnitTest._Equal((double)(((STEPInstance)(retValues[1])).Id), inst2.Id), "");
-                ASSERT2(CommonUnitTest._Equal((double)(((STEPInstance)(retValues[2])).Id), inst3.Id), "");
+                ASSERT2(CommonUnitTest._Equal(((STEPInstance)(retValues[0])).Id, inst1.Id), "");
+                ASSERT2(CommonUnitTest._Equal(((STEPInstance)(retValues[1])).Id, inst2.Id), "");
+                ASSERT2(CommonUnitTest._Equal(((STEPInstance)(retValues[2])).Id, inst3.Id), "");
 
                 ASSERT2(att.AttrDesc != null, "");
                 string n = att.AttrDesc.TypeName;
@@ -1497,8 +1480,7 @@ namespace AcadCli
         void TestAttrAggrsAsSelectInt()
         {
             STEPInstance enumPropHas = m_stp.Instnaces.CreateInstance("IfcPropertyEnumeratedValue");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues"));
+            STEPAttributeAggregate att = enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, int>("Ifcinteger", 1));
@@ -1546,8 +1528,7 @@ namespace AcadCli
         void TestAttrAggrsAsSelectLogical()
         {
             STEPInstance enumPropHas = m_stp.Instnaces.CreateInstance("IfcPropertyEnumeratedValue");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues"));
+            STEPAttributeAggregate att = enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, LOGICAL>("Ifclogical", LOGICAL.LOGICAL_FALSE));
@@ -1609,8 +1590,7 @@ namespace AcadCli
         void TestAttrAggrsAsSelectReal()
         {
             STEPInstance trimmedCurve = m_stp.Instnaces.CreateInstance("IfcTrimmedCurve");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                trimmedCurve.Attributes.AttributeAsAggregate("Trim1"));
+            STEPAttributeAggregate att = trimmedCurve.Attributes.AttributeAsAggregate("Trim1");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, double>("IfcParameterValue", 1.1));
@@ -1652,8 +1632,7 @@ namespace AcadCli
         void TestAttrAggrsAsSelectBool()
         {
             STEPInstance enumPropHas = m_stp.Instnaces.CreateInstance("IfcPropertyEnumeratedValue");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues"));
+            STEPAttributeAggregate att = enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, bool>("Ifcboolean", false));
@@ -1701,8 +1680,7 @@ namespace AcadCli
         void TestAttrAggrsAsSelectStr()
         {
             STEPInstance enumPropHas = m_stp.Instnaces.CreateInstance("IfcPropertyEnumeratedValue");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues"));
+            STEPAttributeAggregate att = enumPropHas.Attributes.AttributeAsAggregate("enumerationvalues");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, string>("Ifcdescriptivemeasure", "AAA"));
@@ -1754,8 +1732,7 @@ namespace AcadCli
         void TestAttrAggrsAsSelectEnum()
         {
             STEPInstance psa = m_stp.Instnaces.CreateInstance("IfcPresentationStyleAssignment");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                psa.Attributes.AttributeAsAggregate("Styles"));
+            STEPAttributeAggregate att = psa.Attributes.AttributeAsAggregate("Styles");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, string>("IfcNullStyle", "NULL"));
@@ -1809,8 +1786,7 @@ namespace AcadCli
             STEPInstance unit1 = m_stp.Instnaces.CreateInstance("IfcSIUnit");
             STEPInstance unit2 = m_stp.Instnaces.CreateInstance("IfcSIUnit");
             STEPInstance unitAssignment = m_stp.Instnaces.CreateInstance("IfcUnitAssignment");
-            STEPAttributeAggregate att = (STEPAttributeAggregate)(
-                unitAssignment.Attributes.AttributeAsAggregate("units"));
+            STEPAttributeAggregate att = unitAssignment.Attributes.AttributeAsAggregate("units");
 
             List<object> values = new List<object>();
             values.Add(new KeyValuePair<string, STEPInstance>("IfcSIUnit", unit1));
@@ -1898,13 +1874,13 @@ namespace AcadCli
         {
             int cnt = m_app.Documents.Count;
 
-            BcadDocument adcDoc = (BcadDocument)(m_app.Documents.Add());
+            BcadDocument adcDoc = m_app.Documents.Add();
             SCHEMA schema = adcDoc.StepDocument.Schema;
             string path = adcDoc.Path;
             adcDoc.Utility.BcadPrompt("TEST");
             adcDoc.SendCommand("?");
 
-            BcadDocument docGet = (BcadDocument)(m_app.ActiveDocument);
+            BcadDocument docGet = m_app.ActiveDocument;
             schema = docGet.StepDocument.Schema;
             path = docGet.Path;
 
@@ -1915,8 +1891,8 @@ namespace AcadCli
             string valName;
             // DevRoot must be set in the environment, or the path below starts with "\Projects".
             string curDir = Environment.GetEnvironmentVariable("DevRoot");
-            BcadDocument stpDoc = (BcadDocument)(m_app.Documents.Open(curDir
-                + "\\Projects\\Data\\IFC\\MesherIfcStepcodeTestData\\RC物件.ifc"));//ドキュメントオープンの動作チェック
+            BcadDocument stpDoc = m_app.Documents.Open(curDir
+                + "\\Projects\\Data\\IFC\\MesherIfcStepcodeTestData\\RC物件.ifc");//ドキュメントオープンの動作チェック
             schema = stpDoc.StepDocument.Schema;
             path = stpDoc.Path;
             stpDoc.StepDocument.Instnaces.FindInstances("IfcColumn", true);//インスタンスの取得動作のチェック
@@ -2086,7 +2062,7 @@ namespace AcadCli
                             {
                                 // Assumes Values returns a List<object> for every aggregate that
                                 // is not null.
-                                foreach (object data in (List<object>)(attAggrs.Values))
+                                foreach (object data in attAggrs.Values)
                                 {
                                 }
                             }
@@ -2401,8 +2377,7 @@ namespace AcadCli
 
                 STEPInstance IfcLocalPlacement = AddInstance("IfcLocalPlacement");
                 {
-                    STEPAttributeInst objPlace = (STEPAttributeInst)(
-                        IfcBuilding.Attributes.AttributeAsInst("ObjectPlacement"));
+                    STEPAttributeInst objPlace = IfcBuilding.Attributes.AttributeAsInst("ObjectPlacement");
                     {
                         IfcLocalPlacement.Attributes.AttributeAsInst("PlacementRelTo").Value = objPlace.Value;
                     }
@@ -2423,8 +2398,7 @@ namespace AcadCli
                             IfcAxis2Placement3D1.Attributes.AttributeAsInst("Axis").Value = IfcDirection1;
                             IfcAxis2Placement3D1.Attributes.AttributeAsInst("RefDirection").Value = IfcDirection2;
                         }
-                        STEPAttributeSelect place = (STEPAttributeSelect)(
-                            IfcLocalPlacement.Attributes.AttributeAsSelect("RelativePlacement"));
+                        STEPAttributeSelect place = IfcLocalPlacement.Attributes.AttributeAsSelect("RelativePlacement");
 
                         {
                             place.SetValueAsInst(IfcAxis2Placement3D1);
@@ -2438,8 +2412,7 @@ namespace AcadCli
                     // repeated calls add to one relation instead of making several.
                     foreach (STEPInstance inst in FindInstances("IfcRelAggregates", true))
                     {
-                        STEPAttributeInst valueInst = (STEPAttributeInst)(
-                            inst.Attributes.AttributeAsInst("RelatingObject"));
+                        STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("RelatingObject");
                         if (valueInst.Value == IfcBuilding)
                         {
                             IfcRelAggregates = inst;
@@ -2458,7 +2431,7 @@ namespace AcadCli
                     // Values is replaced as a whole, because there is no append: the old members
                     // are copied, the new one added, and the list assigned back. Null means the
                     // list is empty.
-                    List<object> insts = (List<object>)(IfcRelAggregates.Attributes.AttributeAsAggregate("RelatedObjects").Values);
+                    List<object> insts = IfcRelAggregates.Attributes.AttributeAsAggregate("RelatedObjects").Values;
                     List<object> NewInsts = new List<object>();
                     if (insts != null)
                     {
@@ -2623,7 +2596,7 @@ namespace AcadCli
                     foreach (STEPInstance inst in
                         FindInstances("IfcRelContainedInSpatialStructure", true))
                     {
-                        STEPAttributeInst valueInst = (STEPAttributeInst)(inst.Attributes.AttributeAsInst("relatingstructure"));
+                        STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("relatingstructure");
                         if (valueInst.Value == IfcBuildingStorey)
                         {
                             IfcRelContainedInSpatialStructure = inst;
@@ -2639,8 +2612,7 @@ namespace AcadCli
                     }
                 }
                 {
-                    List<object> insts = (List<object>)(
-                        IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values);
+                    List<object> insts = IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values;
                     List<object> newInsts = new List<object>();
                     if (insts != null)
                     {
@@ -2806,8 +2778,7 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelContainedInSpatialStructure", true))
                 {
-                    STEPAttributeInst valueInst = (STEPAttributeInst)(
-                        inst.Attributes.AttributeAsInst("relatingstructure"));
+                    STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("relatingstructure");
                     if (valueInst.Value == IfcBuildingStorey)
                     {
                         IfcRelContainedInSpatialStructure = inst;
@@ -2823,7 +2794,7 @@ namespace AcadCli
                 }
             }
             {
-                List<object> insts = (List<object>)(IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values);
+                List<object> insts = IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values;
                 List<object>NewInsts = new List<object>();
                 if (insts != null)
                 {
@@ -2872,8 +2843,7 @@ namespace AcadCli
                     IfcAxis2Placement3D2.Attributes.AttributeAsInst("axis").Value = IfcDirection2;
                 }
                 STEPInstance IfcObjectPlacementsRelTo = null;
-                STEPAttributeInst IfcObjectPlacements = (STEPAttributeInst)(
-                    IfcBuildingStorey.Attributes.AttributeAsInst("objectplacement"));
+                STEPAttributeInst IfcObjectPlacements = IfcBuildingStorey.Attributes.AttributeAsInst("objectplacement");
                 IfcObjectPlacementsRelTo = IfcObjectPlacements.Value;
 
                 IfcLocalPlacement.Attributes.AttributeAsInst("PlacementRelTo").Value
@@ -2981,8 +2951,7 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelContainedInSpatialStructure", true))
                 {
-                    STEPAttributeInst valueInst = (STEPAttributeInst)(
-                        inst.Attributes.AttributeAsInst("relatingstructure"));
+                    STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("relatingstructure");
                     if (valueInst.Value == IfcBuildingStorey)
                     {
                         IfcRelContainedInSpatialStructure = inst;
@@ -2998,7 +2967,7 @@ namespace AcadCli
                 }
             }
             {
-                List<object> insts = (List<object>)(IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values);
+                List<object> insts = IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values;
                 List<object>NewInsts = new List<object>();
                 if (insts != null)
                 {
@@ -3037,16 +3006,14 @@ namespace AcadCli
                     STEPInstance ifcWallWst = IfcWall.Attributes.AttributeAsInst("representation").Value;
                     if (ifcWallWst != null)
                     {
-                        List<object> insts = (List<object>)(
-                            ifcWallWst.Attributes.AttributeAsAggregate("representations").Values);
+                        List<object> insts = ifcWallWst.Attributes.AttributeAsAggregate("representations").Values;
                         // Assumes Representations and Items are not null when the wall has a
                         // representation; a null list would throw here.
                         foreach (STEPInstance inst in insts)
                         {
                             if (inst.Attributes.AttributeAsStr("representationidentifier").Value.ToLower() == "body")
                             {
-                                List<object> items = (List<object>)(
-                                    inst.Attributes.AttributeAsAggregate("items").Values);
+                                List<object> items = inst.Attributes.AttributeAsAggregate("items").Values;
                                 foreach (STEPInstance item in items)
                                 {
                                     if (item.IsDerivedFrom("IfcExtrudedAreaSolid"))
@@ -3105,8 +3072,7 @@ namespace AcadCli
                                     }
                                     STEPInstance IfcObjectPlacementsRelTo = null;
                                     {
-                                        STEPAttributeInst IfcObjectPlacements = (STEPAttributeInst)(
-                                            IfcWall.Attributes.AttributeAsInst("objectplacement"));
+                                        STEPAttributeInst IfcObjectPlacements = IfcWall.Attributes.AttributeAsInst("objectplacement");
                                         IfcObjectPlacementsRelTo = IfcObjectPlacements.Value;
                                     }
                                     IfcLocalPlacement.Attributes.AttributeAsInst("PlacementRelTo").Value
@@ -3356,8 +3322,7 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelContainedInSpatialStructure", true))
                 {
-                    STEPAttributeInst valueInst = (STEPAttributeInst)(
-                        inst.Attributes.AttributeAsInst("relatingstructure"));
+                    STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("relatingstructure");
                     if (valueInst.Value == IfcBuildingStorey)
                     {
                         IfcRelContainedInSpatialStructure = inst;
@@ -3373,7 +3338,7 @@ namespace AcadCli
                 }
             }
             {
-                List<object> insts = (List<object>)(IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values);
+                List<object> insts = IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values;
                 List<object> NewInsts = new List<object>();
                 if (insts != null)
                 {
@@ -3546,7 +3511,7 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelContainedInSpatialStructure", true))
                 {
-                    STEPAttributeInst valueInst = (STEPAttributeInst)(inst.Attributes.AttributeAsInst("relatingstructure"));
+                    STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("relatingstructure");
                     if (valueInst.Value == IfcBuildingStorey)
                     {
                         IfcRelContainedInSpatialStructure = inst;
@@ -3562,7 +3527,7 @@ namespace AcadCli
                 }
             }
             {
-                List<object> insts = (List<object>)(IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values);
+                List<object> insts = IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values;
                 List<object> NewInsts = new List<object>();
                 if (insts != null)
                 {
@@ -3710,7 +3675,7 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelContainedInSpatialStructure", true))
                 {
-                    STEPAttributeInst valueInst = (STEPAttributeInst)(inst.Attributes.AttributeAsInst("relatingstructure"));
+                    STEPAttributeInst valueInst = inst.Attributes.AttributeAsInst("relatingstructure");
                     if (valueInst.Value == IfcBuildingStorey)
                     {
                         IfcRelContainedInSpatialStructure = inst;
@@ -3725,7 +3690,7 @@ namespace AcadCli
                     }
                 }
                 {
-                    List<object> insts = (List<object>)(IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values);
+                    List<object> insts = IfcRelContainedInSpatialStructure.Attributes.AttributeAsAggregate("relatedelements").Values;
                     List<object>NewInsts = new List<object>();
                     if (insts != null)
                     {
@@ -3768,7 +3733,7 @@ namespace AcadCli
                     FindInstances("IfcRelAggregates", true))
                 {
                     STEPAttributeInst objRaltingObj
-                        = (STEPAttributeInst)(inst.Attributes.AttributeAsInst("RelatingObject"));
+                        = inst.Attributes.AttributeAsInst("RelatingObject");
 
                     if (objRaltingObj.Value == IfcProject)
                     {
@@ -3785,8 +3750,7 @@ namespace AcadCli
                 }
             }
             {
-                List<object> RelAggregatesIfcSite = (List<object>)(
-                    RelAggregates.Attributes.AttributeAsAggregate("RelatedObjects").Values);
+                List<object> RelAggregatesIfcSite = RelAggregates.Attributes.AttributeAsAggregate("RelatedObjects").Values;
                 List<object> newInsts = new List<object>();
                 if (RelAggregatesIfcSite != null)
                 {
@@ -3819,8 +3783,7 @@ namespace AcadCli
                     // This reads the building's own placement, not yet set at this point, so
                     // PlacementRelTo is set to that unset value. This placement becomes the
                     // building's own further down.
-                    STEPAttributeInst objPlace = (STEPAttributeInst)(
-                        IfcBuilding.Attributes.AttributeAsInst("ObjectPlacement"));
+                    STEPAttributeInst objPlace = IfcBuilding.Attributes.AttributeAsInst("ObjectPlacement");
 
                     IfcLocalPlacement.Attributes.AttributeAsInst("PlacementRelTo").Value
                         = objPlace.Value;
@@ -3859,7 +3822,7 @@ namespace AcadCli
                     FindInstances("IfcRelAggregates", true))
                 {
                     STEPAttributeInst objRaltingObj
-                        = (STEPAttributeInst)(inst.Attributes.AttributeAsInst("RelatingObject"));
+                        = inst.Attributes.AttributeAsInst("RelatingObject");
                     if (objRaltingObj.Value == IfcSite)
                     {
                         RelAggregates = inst;
@@ -3876,8 +3839,7 @@ namespace AcadCli
                 }
             }
             {
-                List<object> RelAggregatesIfcSites = (List<object>)(
-                    RelAggregates.Attributes.AttributeAsAggregate("RelatedObjects").Values);
+                List<object> RelAggregatesIfcSites = RelAggregates.Attributes.AttributeAsAggregate("RelatedObjects").Values;
                 List<object> NewInsts = new List<object>();
                 if (RelAggregatesIfcSites != null)
                 {
@@ -3934,8 +3896,7 @@ namespace AcadCli
                 {
                     // The site's placement is never set by CreateIfcSite, so this parent may be
                     // unset.
-                    STEPAttributeInst objPlace = (STEPAttributeInst)(
-                        IfcSite.Attributes.AttributeAsInst("ObjectPlacement"));
+                    STEPAttributeInst objPlace = IfcSite.Attributes.AttributeAsInst("ObjectPlacement");
                     {
                         IfcLocalPlacement.Attributes.AttributeAsInst("PlacementRelTo").Value = objPlace.Value;
                     }
@@ -4007,7 +3968,7 @@ namespace AcadCli
                                 polyline.Attributes.AttributeAsAggregate("Points").Values = ToObjectList(pts2);
                                 // Post-increment: the first tag is "A". More than 26 axes would
                                 // continue past 'Z' into other characters.
-                                ga.Attributes.AttributeAsStr("AxisTag").Value = (char)(axisTag++) + "";
+                                ga.Attributes.AttributeAsStr("AxisTag").Value = axisTag++ + "";
                                 ga.Attributes.AttributeAsBool("SameSense").Value = true;
                                 ga.Attributes.AttributeAsInst("AxisCurve").Value = polyline;
                                 uAxes.Add(ga);
@@ -4045,7 +4006,7 @@ namespace AcadCli
                                     cp2.Attributes.AttributeAsAggregate("coordinates").Values = ToObjectList(coord2);
                                     STEPInstance[] pts2 = new STEPInstance[] { cp1, cp2 };
                                     polyline.Attributes.AttributeAsAggregate("Points").Values = ToObjectList(pts2);
-                                    ga.Attributes.AttributeAsStr("AxisTag").Value = (int)(axisTag++) + "";
+                                    ga.Attributes.AttributeAsStr("AxisTag").Value = axisTag++ + "";
                                     ga.Attributes.AttributeAsBool("SameSense").Value = true;
                                     ga.Attributes.AttributeAsInst("AxisCurve").Value = polyline;
                                     vAxes.Add(ga);
