@@ -418,7 +418,7 @@ namespace AcadLibCs3d
             foreach (int pt in pts)
             {
                 // Each integer becomes the x coordinate of a point on the X axis.
-                tmpPt3d.Add(new Point3d((Double)pt, 0, 0));
+                tmpPt3d.Add(new Point3d(pt, 0, 0));
             }
             return tmpPt3d;
         }
@@ -1946,7 +1946,7 @@ namespace AcadLibCs3d
             Vector3d v2 = Vector3d.kZAxis;
             // Threshold of 1/64. When N is this close to ±Z, crossing it with Z would give an
             // almost-zero vector, so Y is used instead to keep Ax well defined.
-            double f = 1.0 / (double)(1 << 6);
+            double f = 1.0 / (1 << 6);
 
             if (System.Math.Abs(N.x) < f && System.Math.Abs(N.y) < f)
             {

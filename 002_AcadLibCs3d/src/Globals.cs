@@ -5,7 +5,7 @@ namespace AcadLibCs3d {
     //----------------------------------------------------------------------------
     internal static Matrix _GetDMatrix(Matrix2d from) {
       // Copies the 3x3 homogeneous 2D matrix into a general Matrix entry by entry.
-      Matrix to = new Matrix((uint)3, (uint)3);
+      Matrix to = new Matrix(3, 3);
       to.Entry(0, 0, from.entry[0][0]);
       to.Entry(0, 1, from.entry[0][1]);
       to.Entry(0, 2, from.entry[0][2]);

@@ -269,7 +269,7 @@ namespace AcadLibCsUtil
                 return null;
             }
 
-            _I object0 = list[0].Value as _I;
+            _I object0 = list[0].Value;
             dist = list[0].Key;
             foreach (KeyValuePair<double, _I> a in list)
             {
