@@ -147,7 +147,7 @@ internal partial class Module1
     internal static unsafe UTIL.TreeNode** FindTreeNodePointer(UTIL.TreeNode** _First, UTIL.TreeNode** _Last, UTIL.TreeNode** _Val)
     {
         long value = *(long*)_Val;
-        return (UTIL.TreeNode**)__std_find_trivial_8((void*)_First, (void*)_Last, (ulong)value);
+        return (UTIL.TreeNode**)__std_find_trivial_8(_First, _Last, (ulong)value);
     }
 
     internal static unsafe void ReleaseBlock(NativeLayouts.FixedBlock29* container)
@@ -493,7 +493,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, 24ul);
+                delete(memory, 24ul);
             }
         }
         // Registration with the instance happens only after construction has succeeded. An

@@ -42,7 +42,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ulong GetFindGroupMaxSize(NativeLayouts.NativeBlock24_105* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	/// <summary>
@@ -170,7 +170,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ulong GetHyperLinkNodeMaxSize(NativeLayouts.NativeBlock24_106* self)
 	{
-		return (ulong)768614336404564650UL;
+		return 768614336404564650UL;
 	}
 
 	/// <summary>
@@ -207,7 +207,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetHyperLinkVectorMaxSize(NativeLayouts.Native16Record029* self)
 	{
-		return (ulong)(288230376151711743UL);
+		return 288230376151711743UL;
 	}
 
 	internal unsafe static CRuntimeClass* GetHyperLinkAddRuntimeClass()
@@ -355,12 +355,12 @@ internal partial class Module1
 
 	internal unsafe static ulong GetIfcNodeMaxSize(NativeLayouts.Native16Record045* self)
 	{
-		return (ulong)384307168202282325UL;
+		return 384307168202282325UL;
 	}
 
 	internal unsafe static ulong GetIfcSelectMaxSize(NativeLayouts.ajy* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	/// <summary>
@@ -392,12 +392,12 @@ internal partial class Module1
 
 	internal unsafe static ulong GetIfcItemListMaxSize(NativeLayouts.akb* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ulong GetIfcItemVectorMaxSize(NativeLayouts.ajw* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static CMFCPropertyGridProperty** AllocatePropertyGridArray(NativeLayouts.aki* self, ulong _Count)
@@ -591,7 +591,7 @@ internal partial class Module1
 		// every call, so the result follows whichever document is active at that moment.
 		MFC.DocPaneTree* tree = Module1.qjp((MFC.MFCMainFrameMDI*)Module1.ozp());
 		ACAD_MV.AcadMVDoc* doc = Module1.onn();
-		return Module1.qxr(tree, (void*)doc);
+		return Module1.qxr(tree, doc);
 	}
 
 	internal unsafe static ACAD_MV.AcadMVMainFrm* GetMainFrame()
@@ -628,12 +628,12 @@ internal partial class Module1
 
 	internal unsafe static ulong GetXmlNodeMaxSize(NativeLayouts.NativeBlock24_130* self)
 	{
-		return (ulong)329406144173384850UL;
+		return 329406144173384850UL;
 	}
 
 	internal unsafe static ulong GetNodeListMaxSize(NativeLayouts.NativeBlock24_108* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	/// <summary>
@@ -776,17 +776,17 @@ internal partial class Module1
 
 	internal unsafe static ulong GetTreeViewListMaxSize(NativeLayouts.NativeBlock24_117* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ulong GetTreeViewBufferMaxSize(NativeLayouts.NativeBlock24_126* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ulong GetTreeViewBlockMaxSize(NativeLayouts.NativeBlock24_127* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ACAD_TREE.TreeNodeViewGroupMisc** AllocateMiscGroupArray(NativeLayouts.aly* self, ulong _Count)
@@ -865,7 +865,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetTreeNodeVectorMaxSize(NativeLayouts.Native16Record030* self)
 	{
-		return (ulong)384307168202282325UL;
+		return 384307168202282325UL;
 	}
 
 	internal unsafe static void ResetTreeNodeMap(NativeLayouts.Record16Part26* self)
@@ -901,12 +901,12 @@ internal partial class Module1
 
 	internal unsafe static ulong GetFileListMaxSize(NativeLayouts.FixedBlock07* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ulong GetStringTableMaxSize(NativeLayouts.Native16Record048* self)
 	{
-		return (ulong)461168601842738790UL;
+		return 461168601842738790UL;
 	}
 
 	internal unsafe static GL3D.MeshA** AllocateMeshArray(NativeLayouts.gf* self, ulong _Count)
@@ -970,7 +970,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetVector3dBufferMaxSize(NativeLayouts.FixedBlock06* self)
 	{
-		return (ulong)576460752303423487UL;
+		return 576460752303423487UL;
 	}
 
 	/// <summary>
@@ -1011,7 +1011,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetTreeEntityListMaxSize(NativeLayouts.NativeBlock24_112* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ACAD_TREE.TreeNodeEntityGroup** AllocateEntityGroupArray(NativeLayouts.amx* self, ulong _Count)
@@ -1080,7 +1080,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetViewIfMaxSize(NativeLayouts.NativeBlock24_111* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ACAD_MV.AcadMVViewIF** AllocateViewIFArray(NativeLayouts.ank* self, ulong _Count)
@@ -1108,12 +1108,12 @@ internal partial class Module1
 
 	internal unsafe static ulong GetViewGridMaxSize(NativeLayouts.NativeBlock24_110* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ulong GetViewListMaxSize(NativeLayouts.NativeBlock24_109* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static ACAD_MV.AcadMVViewGrid2** AllocateViewGridArray(NativeLayouts.anl* self, ulong _Count)
@@ -1329,7 +1329,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetDocTemplateNodesMaxSize(NativeLayouts.FixedBlock14* self)
 	{
-		return (ulong)(2305843009213693951UL);
+		return 2305843009213693951UL;
 	}
 
 	internal unsafe static void ReleaseDocNodeBlock(NativeLayouts.NativeBlock24* self)
@@ -1367,7 +1367,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetDocPairListMaxSize(NativeLayouts.Native16Record040* self)
 	{
-		return (ulong)384307168202282325UL;
+		return 384307168202282325UL;
 	}
 
 	internal unsafe static NativeLayouts.Native48Record133* InsertDocTemplate(NativeLayouts.Native16Record035* self, NativeLayouts.Record16Part33* entry)
@@ -1598,7 +1598,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* AllocateTaskMemory(uint nCount, uint nSize)
 	{
-		ulong bytes = (ulong)nCount * (ulong)nSize;
+		ulong bytes = nCount * (ulong)nSize;
 		uint byteCount;
 		if (bytes <= uint.MaxValue)
 		{
@@ -1617,7 +1617,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* ReallocateTaskMemory(void* pvMemory, uint nCount, uint nSize)
 	{
-		ulong bytes = (ulong)nCount * (ulong)nSize;
+		ulong bytes = nCount * (ulong)nSize;
 		uint byteCount;
 		if (bytes <= uint.MaxValue)
 		{

@@ -251,7 +251,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReportProgressFraction(AcadMVDoc* self, int pos, int MaxCount)
     {
-        nqi(((double)pos) / ((double)MaxCount));
+        nqi(pos / ((double)MaxCount));
     }
 
     internal static unsafe void FinishDocProgress(AcadMVDoc* self)

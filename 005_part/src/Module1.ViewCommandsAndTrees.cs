@@ -489,7 +489,7 @@ internal static partial class Module1
 
 	internal static unsafe void AssignSwFromTf(NativeLayouts.Native16Record033* self)
 	{
-		*(long*)self = (long)Module1.ktw((NativeLayouts.tf*)self);
+		*(long*)self = Module1.ktw((NativeLayouts.tf*)self);
 	}
 
 	/// <summary>
@@ -569,7 +569,7 @@ internal static partial class Module1
 
 	internal static unsafe void AssignUkFromUn(NativeLayouts.Native16Record039* self)
 	{
-		*(long*)self = (long)Module1.kxe((NativeLayouts.un*)self);
+		*(long*)self = Module1.kxe((NativeLayouts.un*)self);
 	}
 
 	internal static unsafe NativeLayouts.NativeBlock3* AllocateUoEntries(NativeLayouts.un* self, ulong _Count)
@@ -1079,17 +1079,17 @@ internal static partial class Module1
 
 	internal static unsafe void AssignXbFromXt(NativeLayouts.Native16Record044* self)
 	{
-		*(long*)self = (long)Module1.lng((NativeLayouts.xt*)self);
+		*(long*)self = Module1.lng((NativeLayouts.xt*)self);
 	}
 
 	internal static unsafe void AssignXgFromXw(NativeLayouts.Native16Record036* self)
 	{
-		*(long*)self = (long)Module1.lnh((NativeLayouts.xw*)self);
+		*(long*)self = Module1.lnh((NativeLayouts.xw*)self);
 	}
 
 	internal static unsafe void AssignXnFromXz(NativeLayouts.Native16Record046* self)
 	{
-		*(long*)self = (long)Module1.lni((NativeLayouts.xz*)self);
+		*(long*)self = Module1.lni((NativeLayouts.xz*)self);
 	}
 
 	internal static unsafe ACAD_CORE.AcadCoreAuxIfcElement* CreateAuxIfcElement(STPIF.Instance* self)
