@@ -60,7 +60,7 @@ unsafe public partial class BcadApplication
             return true;
 
         BcadApplication target = obj as BcadApplication;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive( this );
             return false;

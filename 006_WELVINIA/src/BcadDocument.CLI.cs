@@ -43,7 +43,7 @@ unsafe public partial class BcadDocument
             return true;
 
         BcadDocument target = obj as BcadDocument;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

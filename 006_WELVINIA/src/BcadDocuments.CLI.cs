@@ -73,7 +73,7 @@ public partial class BcadDocuments: IEnumerable
             return true;
 
         BcadDocuments target = obj as BcadDocuments;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

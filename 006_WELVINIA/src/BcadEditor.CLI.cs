@@ -47,7 +47,7 @@ public partial class BcadEditor : IDisposable
             return true;
 
         BcadEditor target = obj as BcadEditor;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

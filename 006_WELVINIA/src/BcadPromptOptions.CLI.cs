@@ -61,7 +61,7 @@ public partial class BcadPromptOptions: IDisposable
             return true;
 
         BcadPromptOptions target = obj as BcadPromptOptions;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

@@ -46,7 +46,7 @@ public partial class BcadPromptStringOptions
 
     public static bool operator ==(BcadPromptStringOptions obj1, BcadPromptStringOptions obj2)
     {
-        return (BcadPromptOptions)obj1 == (BcadPromptOptions)obj2;
+        return obj1 == (BcadPromptOptions)obj2;
     }
 }
 

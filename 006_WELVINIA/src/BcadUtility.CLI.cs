@@ -39,7 +39,7 @@ unsafe public partial class BcadUtility
             return true;
 
         BcadUtility target = obj as BcadUtility;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

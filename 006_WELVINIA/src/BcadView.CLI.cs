@@ -39,7 +39,7 @@ unsafe public class BcadView
             return true;
 
         BcadView target = obj as BcadView;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

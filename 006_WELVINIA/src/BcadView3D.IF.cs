@@ -10,7 +10,7 @@ unsafe public partial class BcadView3D
 {
     public static bool operator ==(BcadView3D obj1, BcadView3D obj2)
     {
-        return (BcadView)obj1 == (BcadView)obj2;
+        return obj1 == (BcadView)obj2;
     }
 
     /// <summary>

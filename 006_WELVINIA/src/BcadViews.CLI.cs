@@ -55,7 +55,7 @@ unsafe public partial class BcadViews: IEnumerable
             return true;
 
         BcadViews target = obj as BcadViews;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive(this);
             return false;

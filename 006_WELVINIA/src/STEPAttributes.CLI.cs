@@ -166,7 +166,7 @@ public partial class STEPAttributes: IEnumerable
             return true;
 
         STEPAttributes target = obj as STEPAttributes;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive( this );
             return false;

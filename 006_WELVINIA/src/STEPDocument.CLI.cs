@@ -44,7 +44,7 @@ unsafe public partial class STEPDocument
             return true;
 
         STEPDocument target = obj as STEPDocument;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive( this );
             return false;

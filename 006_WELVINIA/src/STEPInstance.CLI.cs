@@ -41,7 +41,7 @@ unsafe public partial class STEPInstance
             return true;
 
         STEPInstance target = obj as STEPInstance;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive( this );
             return false;

@@ -51,7 +51,7 @@ public partial class STEPInstances: IEnumerable
             return true;
 
         STEPInstances target = obj as STEPInstances;
-        if ((Object)target == (Object)null)
+        if (target == (Object)null)
         {
             GC.KeepAlive( this );
             return false;
