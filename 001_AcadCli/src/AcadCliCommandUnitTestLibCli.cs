@@ -480,7 +480,7 @@ namespace AcadCli
 
 
         //----------------------------------------------------------
-        void TetAttrSelectCommon()
+        void TestAttrSelectCommon()
         {
             STEPAttribute nominalValueAttr = m_stp.Instnaces.CreateInstance("IfcPropertySingleValue")
                 .Attributes.AttributeAsSelect("NominalValue");
@@ -618,9 +618,9 @@ namespace AcadCli
                 STEPInstance inst = m_stp.Instnaces.CreateInstance("IfcLocalPlacement");
                 STEPAttributeSelect placementAttrSelect = inst.Attributes.AttributeAsSelect("RelativePlacement");
                 placementAttrSelect.SetValueAsInst(instA);
-                STEPInstance placment = null;
-                placementAttrSelect.GetValueAsInst(ref placment);
-                int idP = placment.Id;
+                STEPInstance placement = null;
+                placementAttrSelect.GetValueAsInst(ref placement);
+                int idP = placement.Id;
             }
         }
         /// <summary>
@@ -727,7 +727,7 @@ namespace AcadCli
         /// </summary>
         void TestAttrSelect()
         {
-            TetAttrSelectCommon();
+            TestAttrSelectCommon();
             TestAttrSelectInt();
             TestAttrSelectReal();
             TestAttrSelectLogical();
@@ -2092,9 +2092,9 @@ namespace AcadCli
         /// Splits on a whole delimiter string and keeps empty entries, e.g. Split("a,,b", ",")
         /// gives {"a", "", "b"}.
         /// </summary>
-        public static string[] Split(string src, string delimitor)
+        public static string[] Split(string src, string delimiter)
         {
-            return src.Split(new string[] { delimitor }, StringSplitOptions.None);
+            return src.Split(new string[] { delimiter }, StringSplitOptions.None);
         }
         /// <summary>
         /// Expands a "SELECT (A, B)" type string into an indented list of its member types and
@@ -2142,7 +2142,7 @@ namespace AcadCli
         /// file named after the schema. Entities that CreateInstance refuses are skipped. Each
         /// visited entity leaves a new instance in the model.
         /// </summary>
-        void PrintAggrTyeps()
+        void PrintAggrTypes()
         {
             string csv = "";
             foreach (STEPEntity e in m_stp.Entities)
@@ -3732,10 +3732,10 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelAggregates", true))
                 {
-                    STEPAttributeInst objRaltingObj
+                    STEPAttributeInst objRelatingObj
                         = inst.Attributes.AttributeAsInst("RelatingObject");
 
-                    if (objRaltingObj.Value == IfcProject)
+                    if (objRelatingObj.Value == IfcProject)
                     {
                         RelAggregates = inst;
                         break;
@@ -3821,9 +3821,9 @@ namespace AcadCli
                 foreach (STEPInstance inst in
                     FindInstances("IfcRelAggregates", true))
                 {
-                    STEPAttributeInst objRaltingObj
+                    STEPAttributeInst objRelatingObj
                         = inst.Attributes.AttributeAsInst("RelatingObject");
-                    if (objRaltingObj.Value == IfcSite)
+                    if (objRelatingObj.Value == IfcSite)
                     {
                         RelAggregates = inst;
                         break;
