@@ -83,10 +83,10 @@ namespace AcadLibCs3d
     public class LibCs3dConfigRestoreMaxPolygonVertices : IDisposable
     {
         public int m_org;
-        public LibCs3dConfigRestoreMaxPolygonVertices(int tol)
+        public LibCs3dConfigRestoreMaxPolygonVertices(int value)
         {
             m_org = MultiThreadInsntace<LibCs3dConfig>.kInstance.maxPolygonVertices;
-            MultiThreadInsntace<LibCs3dConfig>.kInstance.SetMaxPolygonVertices(tol);
+            MultiThreadInsntace<LibCs3dConfig>.kInstance.SetMaxPolygonVertices(value);
         }
         public void Dispose()
         {
