@@ -32,8 +32,7 @@ namespace AcadLibCsUtil
 
         protected String toString(double pt)
         {
-            // The second semicolon is an empty statement and has no effect.
-            return Common3d.toString(pt); ;
+            return Common3d.toString(pt);
         }
         protected String toString(Point2d pt)
         {
