@@ -78,7 +78,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ClearGuardRelease(NativeLayouts.ya._Clear_guard* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mas(target);
@@ -229,7 +229,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseSizedBuffer(NativeLayouts.abf* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mae(target);
@@ -276,7 +276,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseDocVector(NativeLayouts.abq* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mcf(target);
@@ -298,7 +298,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseFileVector(NativeLayouts.Native8Record012* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mcv(target);
@@ -524,7 +524,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseSizedList(NativeLayouts.Native8Record028* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             jtl(target);
@@ -543,7 +543,7 @@ internal partial class Module1
 
     internal static unsafe void ClearGuardReleaseList(NativeLayouts.acl._Clear_guard* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mik(target);
@@ -619,7 +619,7 @@ internal partial class Module1
 
     internal static unsafe void ClearGuardReleaseNodeList(NativeLayouts.acj._Clear_guard* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mkz(target);
@@ -628,7 +628,7 @@ internal partial class Module1
 
     internal static unsafe void ClearGuardReleaseNodeSet(NativeLayouts.ack._Clear_guard* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mky(target);
@@ -637,7 +637,7 @@ internal partial class Module1
 
     internal static unsafe void ClearGuardReleaseNodeTree(NativeLayouts.acm._Clear_guard* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mkx(target);
@@ -646,7 +646,7 @@ internal partial class Module1
 
     internal static unsafe void ClearGuardReleaseNodeStack(NativeLayouts.acd._Clear_guard* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mkw(target);
@@ -833,7 +833,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseAddBuildingList(NativeLayouts.Native8Record021* guard)
     {
-        ulong target = (ulong)(*(long*)guard);
+        ulong target = *(ulong*)guard;
         if (target != 0ul)
         {
             mpf(target);

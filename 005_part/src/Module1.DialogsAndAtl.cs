@@ -527,7 +527,7 @@ internal partial class Module1
 	internal unsafe static void ReleaseResizeableList(NativeLayouts.Native8Record023* self)
 	{
 		// The stored value is checked first so that an empty (zero) list skips the release call.
-		ulong pointer = (ulong)(*(long*)self);
+		ulong pointer = *(ulong*)self;
 		if (pointer != 0UL)
 		{
 			Module1.njg(pointer);
@@ -619,7 +619,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseCoreHandleList(NativeLayouts.ale* self)
 	{
-		ulong pointer = (ulong)(*(long*)self);
+		ulong pointer = *(ulong*)self;
 		if (pointer != 0UL)
 		{
 			Module1.llg(pointer);
@@ -744,7 +744,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseTreeGroupBuffer(NativeLayouts.Native8Record026* self)
 	{
-		ulong pointer = (ulong)(*(long*)self);
+		ulong pointer = *(ulong*)self;
 		if (pointer != 0UL)
 		{
 			Module1.jtk(pointer);
@@ -934,7 +934,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseInstanceList(NativeLayouts.ams* self)
 	{
-		ulong pointer = (ulong)(*(long*)self);
+		ulong pointer = *(ulong*)self;
 		if (pointer != 0UL)
 		{
 			Module1.njc(pointer);

@@ -38,13 +38,13 @@ internal static partial class Module1
 	/// </summary>
 	internal static unsafe NativeLayouts.NativeBlock49* InitNodeIterator(NativeLayouts.NativeBlock49* self, NativeLayouts.Native40Record123* _Pnode, NativeLayouts.NativeBlock72* _Plist)
 	{
-		*(long*)self = (long)((ulong)_Pnode);
+		*(long*)self = (long)_Pnode;
 		return self;
 	}
 
 	internal static unsafe NativeLayouts.NativeBlock55* InitListIterator(NativeLayouts.NativeBlock55* self, NativeLayouts.Native48Record129* _Pnode, NativeLayouts.NativeBlock78* _Plist)
 	{
-		*(long*)self = (long)((ulong)_Pnode);
+		*(long*)self = (long)_Pnode;
 		return self;
 	}
 
@@ -52,7 +52,7 @@ internal static partial class Module1
 	{
 		// Self-assignment must return before kmz runs. Otherwise kmz would clear the same object
 		// that kna is about to read from.
-		if ((IntPtr)((void*)self) == (IntPtr)((void*)_Right))
+		if (self == _Right)
 		{
 			return self;
 		}
@@ -68,7 +68,7 @@ internal static partial class Module1
 	/// </summary>
 	internal static unsafe NativeLayouts.Record8Part15* InitPropertyRef(NativeLayouts.Record8Part15* self, PSET.Property** _Parg, NativeLayouts._Container_base0* _Pvector)
 	{
-		*(long*)self = (long)((ulong)_Parg);
+		*(long*)self = (long)_Parg;
 		return self;
 	}
 
@@ -91,7 +91,7 @@ internal static partial class Module1
 	{
 		// The first 8 bytes hold the handle. A zero handle means nothing is owned, so ixr is never
 		// called with zero.
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.ixr(handle);
@@ -310,7 +310,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseSjBuffer(NativeLayouts.Native8Record016* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.khu(handle);
@@ -364,7 +364,7 @@ internal static partial class Module1
 
 	internal static unsafe NativeLayouts.NativeBlock50* InitTcFromNode(NativeLayouts.NativeBlock50* self, NativeLayouts.Native40Record124* _Pnode, NativeLayouts.NativeBlock73* _Plist)
 	{
-		*(long*)self = (long)((ulong)_Pnode);
+		*(long*)self = (long)_Pnode;
 		return self;
 	}
 
@@ -483,7 +483,7 @@ internal static partial class Module1
 	/// </summary>
 	internal static unsafe NativeLayouts.Native48Record131* BuildTaFromSw(NativeLayouts.Native16Record033* self, NativeLayouts.Record16Part31* value)
 	{
-		long first = (long)((ulong)(*(long*)self));
+		long first = (long)(*(ulong*)self);
 		return Module1.kuy((NativeLayouts.tf*)self, (NativeLayouts.Native48Record131*)((ulong)first), value);
 	}
 
@@ -637,7 +637,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseVhBuffer(NativeLayouts.vh* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.kwy(handle);
@@ -783,7 +783,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseVqBuffer(NativeLayouts.vq* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.lcs(handle);
@@ -881,7 +881,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseVyBuffer(NativeLayouts.Native8Record014* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.lfd(handle);
@@ -928,7 +928,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseWeBuffer(NativeLayouts.Native8Record005* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.lha(handle);
@@ -1064,7 +1064,7 @@ internal static partial class Module1
 
 	internal static unsafe NativeLayouts.NativeBlock59* InitXvFromXp(NativeLayouts.NativeBlock59* self, NativeLayouts.Native48Record134* _Pnode, NativeLayouts.NativeBlock83* _Plist)
 	{
-		*(long*)self = (long)((ulong)_Pnode);
+		*(long*)self = (long)_Pnode;
 		return self;
 	}
 
@@ -1153,7 +1153,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseYuBuffer(NativeLayouts.Native8Record011* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.lxs(handle);
@@ -1162,7 +1162,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseYvBuffer(NativeLayouts.Native8Record002* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.llk(handle);
@@ -1171,7 +1171,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseYwBuffer(NativeLayouts.Native8Record001* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.llj(handle);
@@ -1180,7 +1180,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseYxBuffer(NativeLayouts.Native8Record018* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.llc(handle);
@@ -1336,7 +1336,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseZtBuffer(NativeLayouts.zt* self)
 	{
-		ulong handle = (ulong)(*(long*)self);
+		ulong handle = *(ulong*)self;
 		if (handle != 0UL)
 		{
 			Module1.kcf(handle);
@@ -1585,7 +1585,7 @@ internal static partial class Module1
 	/// </summary>
 	internal static unsafe NativeLayouts.NativeBlock8* BuildYrFromXb(NativeLayouts.Native16Record044* self, NativeLayouts.NativeBlock16_077* value)
 	{
-		long first = (long)((ulong)(*(long*)self));
+		long first = (long)(*(ulong*)self);
 		return Module1.lwh((NativeLayouts.xt*)self, (NativeLayouts.NativeBlock8*)((ulong)first), value);
 	}
 

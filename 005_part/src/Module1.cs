@@ -28,7 +28,7 @@ internal partial class Module1 {
 	internal static unsafe void FreeNodeIfAllocated(NativeLayouts.dz* node) {
 	    // The first 8 bytes of the node hold the buffer address. Zero means nothing was ever
 	    // allocated, so an empty node is skipped rather than passed to iuw.
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        iuw(address);
 	    }
@@ -137,7 +137,7 @@ internal partial class Module1 {
 	internal static unsafe void FreeGnNodeIfAllocated(NativeLayouts.Native8Record017* node) {
 	    // The same rule as the other Free*IfAllocated helpers applies: a zero address is left
 	    // alone, and only a set address is passed on, here to ixs.
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        ixs(address);
 	    }
@@ -326,7 +326,7 @@ internal partial class Module1 {
 	    return null;
 	}
 	internal static unsafe void FreeIjNodeIfAllocated(NativeLayouts.ij* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        ium(address);
 	    }
@@ -385,7 +385,7 @@ internal partial class Module1 {
 	internal static unsafe void DestroyPropertyRange(PSET.Property** _First, PSET.Property** _Last, NativeLayouts.jb* _Al) {
 	}
 	internal static unsafe void FreeJdNodeIfAllocated(NativeLayouts.Native8Record008* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        jhl(address);
 	    }
@@ -497,25 +497,25 @@ internal partial class Module1 {
 	internal static unsafe void DestroyGridRecRange(ACAD_FACADE.GridRec** _First, ACAD_FACADE.GridRec** _Last, NativeLayouts.kz* _Al) {
 	}
 	internal static unsafe void FreeLdNodeIfAllocated(NativeLayouts.Native8Record019* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        jps(address);
 	    }
 	}
 	internal static unsafe void FreeLeNodeIfAllocated(NativeLayouts.le* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        jpr(address);
 	    }
 	}
 	internal static unsafe void FreeLfNodeIfAllocated(NativeLayouts.lf* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        jpq(address);
 	    }
 	}
 	internal static unsafe void FreeLgNodeIfAllocated(NativeLayouts.Native8Record022* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        jpo(address);
 	    }
@@ -559,7 +559,7 @@ internal partial class Module1 {
 	    qey((ATL.ay*)storage);
 	}
 	internal static unsafe void FreeLjNodeIfAllocated(NativeLayouts.Native8Record010* node) {
-	    ulong address = (ulong)(*(long*)node); 
+	    ulong address = *(ulong*)node; 
 	    if (address != 0ul) {
 	        ixt(address);
 	    }
