@@ -13,9 +13,9 @@ internal partial class Module1
         // miss counts whose byte size wraps around to a small number.
         if (count > maxCount)
         {
-            // ivo is called when the count exceeds the element limit. Execution continues to the
-            // multiply only if ivo returns.
-            ivo();
+            // ThrowAllocationTooLarge is called when the count exceeds the element limit. Execution
+            // continues to the multiply only if ThrowAllocationTooLarge returns.
+            ThrowAllocationTooLarge();
         }
         ulong bytes = count * elementSize;
         // A zero count gives zero bytes and returns null without allocating. Callers must accept a
@@ -24,12 +24,12 @@ internal partial class Module1
         {
             return null;
         }
-        // Requests of 4096 bytes or more go through ivp instead of @new. For 8-byte pointers, that
-        // threshold is 512 elements. Memory from each path has to be released through the matching
+        // Requests of 4096 bytes or more go through AllocateLargeBlock instead of @new. For 8-byte
+        // pointers, that threshold is 512 elements. Memory from each path has to be released through the matching
         // path.
         if (bytes >= 4096ul)
         {
-            return ivp(bytes);
+            return AllocateLargeBlock(bytes);
         }
         return @new(bytes);
     }

@@ -55,7 +55,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -65,7 +65,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -146,7 +146,7 @@ internal partial class Module1
 	{
 		if (_Count > 288230376151711743UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 64UL;
 		void* result;
@@ -156,7 +156,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -181,7 +181,7 @@ internal partial class Module1
 	{
 		if (_Count > 768614336404564650UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 24UL;
 		void* result;
@@ -191,7 +191,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -371,7 +371,7 @@ internal partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 48UL;
 		void* result;
@@ -381,7 +381,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -404,7 +404,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -414,7 +414,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -427,7 +427,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -437,7 +437,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -450,7 +450,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -460,7 +460,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -643,7 +643,7 @@ internal partial class Module1
 	{
 		if (_Count > 329406144173384850UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 56UL;
 		void* result;
@@ -653,7 +653,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -666,7 +666,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -676,7 +676,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -755,7 +755,7 @@ internal partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 48UL;
 		void* result;
@@ -765,7 +765,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -793,7 +793,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -803,7 +803,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -816,7 +816,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -826,7 +826,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -839,7 +839,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -849,7 +849,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -913,7 +913,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -923,7 +923,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -949,7 +949,7 @@ internal partial class Module1
 	{
 		if (_Count > 576460752303423487UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 32UL;
 		void* result;
@@ -959,7 +959,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1018,7 +1018,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -1028,7 +1028,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1087,7 +1087,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -1097,7 +1097,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1120,7 +1120,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -1130,7 +1130,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1143,7 +1143,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -1153,7 +1153,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1258,7 +1258,7 @@ internal partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 48UL;
 		void* result;
@@ -1268,7 +1268,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1281,7 +1281,7 @@ internal partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 48UL;
 		void* result;
@@ -1291,7 +1291,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1308,7 +1308,7 @@ internal partial class Module1
 	{
 		if (_Count > 461168601842738790UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 40UL;
 		void* result;
@@ -1318,7 +1318,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{
@@ -1341,7 +1341,7 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong nSize = _Count * 8UL;
 		void* result;
@@ -1351,7 +1351,7 @@ internal partial class Module1
 		}
 		else if (nSize >= 4096UL)
 		{
-			result = Module1.ivp(nSize);
+			result = Module1.AllocateLargeBlock(nSize);
 		}
 		else
 		{

@@ -300,7 +300,7 @@ internal partial class Module1
         // within the limit.
         if (_Count > 2305843009213693951UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 8UL;
@@ -313,7 +313,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -328,7 +328,7 @@ internal partial class Module1
         // 256204778801521550 is floor((2^64 - 1) / 72), which keeps _Count * 72 within 64 bits.
         if (_Count > 256204778801521550UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 72UL;
@@ -341,7 +341,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -432,7 +432,7 @@ internal partial class Module1
         // 576460752303423487 is (2^64 - 1) / 32, which matches the 32-byte element size.
         if (_Count > 576460752303423487UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 32UL;
@@ -445,7 +445,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -460,7 +460,7 @@ internal partial class Module1
         // 192153584101141162 is floor((2^64 - 1) / 96).
         if (_Count > 192153584101141162UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 96UL;
@@ -473,7 +473,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -492,7 +492,7 @@ internal partial class Module1
     {
         if (_Count > 2305843009213693951UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 8UL;
@@ -505,7 +505,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -520,7 +520,7 @@ internal partial class Module1
         // 768614336404564650 is floor((2^64 - 1) / 24).
         if (_Count > 768614336404564650UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 24UL;
@@ -533,7 +533,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -556,7 +556,7 @@ internal partial class Module1
     {
         if (_Count > 768614336404564650UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 24UL;
@@ -569,7 +569,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -783,7 +783,7 @@ internal partial class Module1
         // 1152921504606846975 is (2^64 - 1) / 16.
         if (_Count > 1152921504606846975UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 16UL;
@@ -796,7 +796,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -815,7 +815,7 @@ internal partial class Module1
     {
         if (_Count > 768614336404564650UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 24UL;
@@ -828,7 +828,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1011,7 +1011,7 @@ internal partial class Module1
     {
         if (_Count > 192153584101141162UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 96UL;
@@ -1024,7 +1024,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1044,7 +1044,7 @@ internal partial class Module1
         // 4611686018427387903 is (2^64 - 1) / 4, matching 4-byte floats.
         if (_Count > 4611686018427387903UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 4UL;
@@ -1057,7 +1057,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1085,7 +1085,7 @@ internal partial class Module1
     {
         if (_Count > 576460752303423487UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 32UL;
@@ -1098,7 +1098,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1117,7 +1117,7 @@ internal partial class Module1
     {
         if (_Count > 768614336404564650UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 24UL;
@@ -1130,7 +1130,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1240,7 +1240,7 @@ internal partial class Module1
     {
         if (_Count > 768614336404564650UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 24UL;
@@ -1253,7 +1253,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1267,7 +1267,7 @@ internal partial class Module1
     {
         if (_Count > 256204778801521550UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 72UL;
@@ -1280,7 +1280,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1423,7 +1423,7 @@ internal partial class Module1
     {
         if (_Count > 768614336404564650UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 24UL;
@@ -1436,7 +1436,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1450,7 +1450,7 @@ internal partial class Module1
     {
         if (_Count > 2305843009213693951UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 8UL;
@@ -1463,7 +1463,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1642,7 +1642,7 @@ internal partial class Module1
     {
         if (_Count > 2305843009213693951UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 8UL;
@@ -1655,7 +1655,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1669,7 +1669,7 @@ internal partial class Module1
     {
         if (_Count > 2305843009213693951UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 8UL;
@@ -1682,7 +1682,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {
@@ -1696,7 +1696,7 @@ internal partial class Module1
     {
         if (_Count > 2305843009213693951UL)
         {
-            ivo();
+            ThrowAllocationTooLarge();
         }
         
         var bytes = _Count * 8UL;
@@ -1709,7 +1709,7 @@ internal partial class Module1
         }
         else if (bytes >= 4096UL)
         {
-            memory = ivp(bytes);
+            memory = AllocateLargeBlock(bytes);
         }
         else
         {

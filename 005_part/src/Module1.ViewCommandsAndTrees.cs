@@ -101,11 +101,11 @@ internal static partial class Module1
 	internal static unsafe NativeLayouts.Native40Record123* AllocateNodes40(NativeLayouts.ra* self, ulong _Count)
 	{
 		// Element count limit for 40-byte records: 461168601842738790 * 40 is just under 2^64, so
-		// any larger count would wrap the byte count below and allocate a buffer too small. ivo is
-		// reached before any size is computed.
+		// any larger count would wrap the byte count below and allocate a buffer too small.
+		// ThrowAllocationTooLarge is reached before any size is computed.
 		if (_Count > 461168601842738790UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		// Cannot overflow once the check above has passed; for example, 3 nodes need 120 bytes.
 		ulong byteCount = _Count * 40UL;
@@ -118,7 +118,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -133,7 +133,7 @@ internal static partial class Module1
 		// cannot wrap.
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 48UL;
 		void* result;
@@ -143,7 +143,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -156,7 +156,7 @@ internal static partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 48UL;
 		void* result;
@@ -166,7 +166,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -203,10 +203,10 @@ internal static partial class Module1
 	internal static unsafe LIBIFC.Building** AllocateBuildingPointers(NativeLayouts.gg* self, ulong _Count)
 	{
 		// Limit for 8-byte pointer slots. For example, 600 buildings need 4800 bytes, which takes
-		// the ivp path because it is at least 4096.
+		// the AllocateLargeBlock path because it is at least 4096.
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -216,7 +216,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -238,10 +238,10 @@ internal static partial class Module1
 	internal static unsafe NativeLayouts.op* AllocateOpEntries(NativeLayouts.rd* self, ulong _Count)
 	{
 		// Limit for 24-byte entries. For example, 170 entries need 4080 bytes and go to new, while
-		// 171 entries need 4104 bytes and go to ivp.
+		// 171 entries need 4104 bytes and go to AllocateLargeBlock.
 		if (_Count > 768614336404564650UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 24UL;
 		void* result;
@@ -251,7 +251,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -286,10 +286,10 @@ internal static partial class Module1
 	internal static unsafe NativeLayouts.Record16Part35* AllocateOqEntries(NativeLayouts.oo* self, ulong _Count)
 	{
 		// Limit for 16-byte entries. 256 entries make exactly 4096 bytes, which is the smallest
-		// request sent to ivp.
+		// request sent to AllocateLargeBlock.
 		if (_Count > 1152921504606846975UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 16UL;
 		void* result;
@@ -299,7 +299,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -382,7 +382,7 @@ internal static partial class Module1
 	{
 		if (_Count > 461168601842738790UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 40UL;
 		void* result;
@@ -392,7 +392,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -420,7 +420,7 @@ internal static partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 48UL;
 		void* result;
@@ -430,7 +430,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -458,7 +458,7 @@ internal static partial class Module1
 	{
 		if (_Count > 1152921504606846975UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 16UL;
 		void* result;
@@ -468,7 +468,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -533,7 +533,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -543,7 +543,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -576,7 +576,7 @@ internal static partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 48UL;
 		void* result;
@@ -586,7 +586,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -655,10 +655,10 @@ internal static partial class Module1
 	{
 		if (_Count > 135637824071393761UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		// For example, 30 matrices take 4080 bytes through new, while 31 take 4216 bytes through
-		// ivp.
+		// AllocateLargeBlock.
 		ulong byteCount = _Count * 136UL;
 		void* result;
 		if (byteCount == 0UL)
@@ -667,7 +667,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -685,7 +685,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -695,7 +695,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -733,7 +733,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -743,7 +743,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -761,9 +761,9 @@ internal static partial class Module1
 	{
 		if (_Count > 576460752303423487UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
-		// 32-byte Point3d elements: 128 points reach exactly 4096 bytes and go to ivp.
+		// 32-byte Point3d elements: 128 points reach exactly 4096 bytes and go to AllocateLargeBlock.
 		ulong byteCount = _Count * 32UL;
 		void* result;
 		if (byteCount == 0UL)
@@ -772,7 +772,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -851,7 +851,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -861,7 +861,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -897,7 +897,7 @@ internal static partial class Module1
 	{
 		if (_Count > 4611686018427387903UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		// For 4-byte ints, 1024 values reach the 4096-byte threshold.
 		ulong byteCount = _Count * 4UL;
@@ -908,7 +908,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -944,7 +944,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -954,7 +954,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1226,7 +1226,7 @@ internal static partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 48UL;
 		void* result;
@@ -1236,7 +1236,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1249,7 +1249,7 @@ internal static partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 48UL;
 		void* result;
@@ -1259,7 +1259,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1272,7 +1272,7 @@ internal static partial class Module1
 	{
 		if (_Count > 461168601842738790UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 40UL;
 		void* result;
@@ -1282,7 +1282,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1362,7 +1362,7 @@ internal static partial class Module1
 	{
 		if (_Count > 1152921504606846975UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 16UL;
 		void* result;
@@ -1372,7 +1372,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1385,7 +1385,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -1395,7 +1395,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1408,7 +1408,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -1418,7 +1418,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1454,7 +1454,7 @@ internal static partial class Module1
 	{
 		if (_Count > 576460752303423487UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 32UL;
 		void* result;
@@ -1464,7 +1464,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1477,7 +1477,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -1487,7 +1487,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1500,7 +1500,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -1510,7 +1510,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1593,7 +1593,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -1603,7 +1603,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{
@@ -1616,7 +1616,7 @@ internal static partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ivo();
+			Module1.ThrowAllocationTooLarge();
 		}
 		ulong byteCount = _Count * 8UL;
 		void* result;
@@ -1626,7 +1626,7 @@ internal static partial class Module1
 		}
 		else if (byteCount >= 4096UL)
 		{
-			result = Module1.ivp(byteCount);
+			result = Module1.AllocateLargeBlock(byteCount);
 		}
 		else
 		{

@@ -43,9 +43,9 @@ internal partial class Module1 {
 	internal static unsafe GE3D.Curve3d** AllocateCurvePointers(NativeLayouts.dy* allocator, ulong _Count) {
 	    // The limit is ulong.MaxValue / 8 rounded down (2305843009213693951), the largest count
 	    // whose byte size, count * 8, still fits in a ulong. Above it the multiplication would
-	    // wrap, so ivo is called before any size is computed.
+	    // wrap, so ThrowAllocationTooLarge is called before any size is computed.
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -55,7 +55,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -146,7 +146,7 @@ internal partial class Module1 {
 	    // The limit is ulong.MaxValue / 48 rounded down (384307168202282325), so count * 48 cannot
 	    // overflow. One more element would exceed 2^64 - 1 bytes.
 	    if (_Count > 384307168202282325ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 48ul;
 	    void* memory;
@@ -154,7 +154,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -165,7 +165,7 @@ internal partial class Module1 {
 	    // The limit is ulong.MaxValue / 88 rounded down (209622091746699450), keeping count * 88
 	    // inside a ulong. It must match MaxFpCount, which returns the same value.
 	    if (_Count > 209622091746699450ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 88ul;
 	    void* memory;
@@ -173,7 +173,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -202,7 +202,7 @@ internal partial class Module1 {
 	    // The limit is ulong.MaxValue / 16 (1152921504606846975). With 16-byte elements, 256 of
 	    // them reach the 4096-byte threshold.
 	    if (_Count > 1152921504606846975ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 16ul;
 	    void* memory;
@@ -210,7 +210,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -222,7 +222,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe ATL.ay* AllocateAtlObjects(NativeLayouts.dw* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -230,7 +230,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -263,7 +263,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe UTIL.UndoUnit** AllocateUndoUnits(NativeLayouts.hh* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -271,7 +271,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -304,7 +304,7 @@ internal partial class Module1 {
 	    // The limit is ulong.MaxValue / 4 (4611686018427387903), because each element here is 4
 	    // bytes wide. 1024 elements reach the 4096-byte threshold.
 	    if (_Count > 4611686018427387903ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 4ul;
 	    void* memory;
@@ -312,7 +312,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -395,7 +395,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe PSET.Property** AllocatePropertyPointers(NativeLayouts.jb* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -403,7 +403,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -526,9 +526,9 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.Native40Record125* AllocateLbNodes(NativeLayouts.kw* allocator, ulong _Count) {
 	    // The limit is ulong.MaxValue / 40 rounded down (461168601842738790), matching MaxKsCount.
-	    // For example, 103 nodes take 4120 bytes, which routes the request to ivp.
+	    // For example, 103 nodes take 4120 bytes, which routes the request to AllocateLargeBlock.
 	    if (_Count > 461168601842738790ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 40ul;
 	    void* memory;
@@ -536,7 +536,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -569,7 +569,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.NativeBlock8_027* AllocateKqNodes(NativeLayouts.kr* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -577,7 +577,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -586,9 +586,10 @@ internal partial class Module1 {
 	}
 	internal static unsafe Collision* AllocateCollisions(NativeLayouts.ky* allocator, ulong _Count) {
 	    // The limit is ulong.MaxValue / 24 rounded down (768614336404564650), so count * 24 stays
-	    // within a ulong. Up to 170 elements (4080 bytes) use @new, and 171 or more use ivp.
+	    // within a ulong. Up to 170 elements (4080 bytes) use @new, and 171 or more use
+	    // AllocateLargeBlock.
 	    if (_Count > 768614336404564650ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 24ul;
 	    void* memory;
@@ -596,7 +597,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -605,7 +606,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe ACAD_FACADE.GridRec** AllocateGridRecPointers(NativeLayouts.kz* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -613,7 +614,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -622,7 +623,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.Record16Part42* AllocateKtNodes(NativeLayouts.ku* allocator, ulong _Count) {
 	    if (_Count > 1152921504606846975ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 16ul;
 	    void* memory;
@@ -630,7 +631,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -648,7 +649,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe STPIF.Instance** AllocateInstancePointers(NativeLayouts.gh* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -656,7 +657,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -692,7 +693,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.ix* AllocateIxNodes(NativeLayouts.lz* allocator, ulong _Count) {
 	    if (_Count > 768614336404564650ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 24ul;
 	    void* memory;
@@ -700,7 +701,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -709,7 +710,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe ulong* AllocateUlongs(NativeLayouts.ma* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -717,7 +718,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -753,7 +754,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.Native40Record126* AllocateMvNodes(NativeLayouts.mx* allocator, ulong _Count) {
 	    if (_Count > 461168601842738790ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 40ul;
 	    void* memory;
@@ -761,7 +762,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -779,7 +780,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe double* AllocateDoubles(NativeLayouts.na* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -787,7 +788,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -890,7 +891,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.Record16Part38* AllocateNxNodes(NativeLayouts.oi* allocator, ulong _Count) {
 	    if (_Count > 1152921504606846975ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 16ul;
 	    void* memory;
@@ -898,7 +899,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -907,7 +908,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe XMLIF.Element** AllocateXmlElements(NativeLayouts.oh* allocator, ulong _Count) {
 	    if (_Count > 2305843009213693951ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 8ul;
 	    void* memory;
@@ -915,7 +916,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);
@@ -948,7 +949,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe NativeLayouts.Native48Record130* AllocateOwNodes(NativeLayouts.oz* allocator, ulong _Count) {
 	    if (_Count > 384307168202282325ul) {
-	        ivo();
+	        ThrowAllocationTooLarge();
 	    }
 	    ulong bytes = _Count * 48ul;
 	    void* memory;
@@ -956,7 +957,7 @@ internal partial class Module1 {
 	        memory = null;
 	    }
 	    else if (bytes >= 4096ul) {
-	        memory = ivp(bytes);
+	        memory = AllocateLargeBlock(bytes);
 	    }
 	    else {
 	        memory = @new(bytes);

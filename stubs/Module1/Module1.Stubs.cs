@@ -15,11 +15,11 @@ internal static partial class Module1
     /// <summary>
     /// The allocator for blocks of 4096 bytes and more; they are freed by delete too.
     /// </summary>
-    internal static unsafe void* ivp(ulong bytes) { return @new(bytes); }
+    internal static unsafe void* AllocateLargeBlock(ulong bytes) { return @new(bytes); }
     /// <summary>
     /// A count whose byte size would not fit: the allocation cannot be made.
     /// </summary>
-    internal static void ivo() { throw new OverflowException("The element count exceeds the largest allocation."); }
+    internal static void ThrowAllocationTooLarge() { throw new OverflowException("The element count exceeds the largest allocation."); }
     internal static unsafe partial void delete(void* p0, ulong p1) { Marshal.FreeHGlobal((IntPtr)p0); }
     internal static unsafe partial void delete(void* p0) { Marshal.FreeHGlobal((IntPtr)p0); }
     internal static unsafe void* malloc(ulong bytes) { return @new(bytes); }
