@@ -14,7 +14,7 @@ namespace AcadCli
 		#region DlgAliasIF
 		public void DlgAliasIF_Save(DataGridView dataGridView)
 		{
-			var doc = BCAD.BcadApplication.kInstance;
+			var application = BCAD.BcadApplication.kInstance;
 			// Rows are joined with ";" and the non-empty cells of a row with ",", e.g. a row
 			// "LINE","L","","LI" becomes "LINE,L,LI".
 			var alias = "";
@@ -40,18 +40,18 @@ namespace AcadCli
 					}
 
 					var str = "";
-					foreach (var aliasPair in row)
+					foreach (var name in row)
 					{
 						// Empty cells are skipped, so a gap between aliases closes up and the
 						// column positions are not kept.
-						if (aliasPair != "")
+						if (name != "")
 						{
 							if (str != "")
 							{
 								str += ",";
 							}
 
-							str += aliasPair;
+							str += name;
 						}
 					}
 
@@ -60,18 +60,18 @@ namespace AcadCli
 			}
 			// Writes the whole list at once, replacing what was stored; an empty grid stores an
 			// empty string.
-			doc.SetVariable("Alias", alias);
+			application.SetVariable("Alias", alias);
 
-			var str1 = Strings.AliasesSaved;
+			var message = Strings.AliasesSaved;
 			// Falls back to a message box when no document is open and there is no editor to write
 			// to.
 			if (editor != null)
 			{
-				editor.WriteMessage(str1);
+				editor.WriteMessage(message);
 			}
 			else
 			{
-				MessageBox.Show(str1);
+				MessageBox.Show(message);
 			}
 		}
 
@@ -88,16 +88,16 @@ namespace AcadCli
 
 			var alias = Common.Split((BCAD.BcadApplication.kInstance.GetVariable("Alias") as string), ";", true);
 			int iRow = 0;
-			foreach (var g1 in alias)
+			foreach (var rowText in alias)
 			{
 				dataGridView.Rows.Add();
 				var row = dataGridView.Rows[iRow++];
 
-				var g2 = Common.Split(g1, ",", true);
+				var names = Common.Split(rowText, ",", true);
 				int iColumn = 0;
-				foreach (var aliasPair in g2)
+				foreach (var name in names)
 				{
-					row.Cells[iColumn++].Value = aliasPair;
+					row.Cells[iColumn++].Value = name;
 					// Stops at the last column, so entries beyond the sixth in a stored row are
 					// dropped from the grid.
 					if (iColumn > dataGridView.ColumnCount - 1)
