@@ -150,7 +150,7 @@ namespace WELVINIA
         /// </summary>
         internal static unsafe object FromNative(object value)
         {
-            if (value is IntPtr) return value == (object)IntPtr.Zero ? null : new STEPInstance((Instance*)(IntPtr)value);
+            if (value is IntPtr) return (IntPtr)value == IntPtr.Zero ? null : new STEPInstance((Instance*)(IntPtr)value);
             if (value is LogicalValue) return (LOGICAL)(int)(LogicalValue)value;
             List<object> list = value as List<object>;
             if (list != null) return list.ConvertAll(FromNative);
